@@ -8,7 +8,6 @@ using BriviVik.Html.Rendering;
 
 using BriviVik.Html.Core;
 using BriviVik.Viewer;
-using BriviVik.Html.Parser;
 
 namespace BriviVik.Html
 {

@@ -6,17 +6,13 @@ namespace BriviVik.Mgmt
     /// </summary>
     public class EnumConverter
     {
-        /// <summary>
-        /// Case labels must be constants, so the EmBookSort members used here have to stay const
-        /// ints.
-        /// </summary>
         public static string getName_EmBookSort(int mType)  
         {
             switch (mType)
             {
-                case EmBookSort.LatestPurchase: return "LatestPurchase";
-                case EmBookSort.WriterName: return "WriterName";
-                case EmBookSort.BookName: return "BookName"; 
+                case (int)EmBookSort.RecentDate: return "LatestPurchase";
+                case (int)EmBookSort.Author: return "WriterName";
+                case (int)EmBookSort.Title: return "BookName"; 
             }       
             return ""; 
         }
@@ -26,8 +22,8 @@ namespace BriviVik.Mgmt
         {
             switch (mType)
             {
-                case EmBookDisplayStyle.Bundled: return "Bundled";
-                case EmBookDisplayStyle.Individual: return "Individual";
+                case (int)EmBookDisplayStyle.SinglePlusParentDisplay: return "Bundled";
+                case (int)EmBookDisplayStyle.SinglePlusChildDisplay: return "Individual";
             }
             return "";
         }
@@ -37,8 +33,8 @@ namespace BriviVik.Mgmt
         {
             switch (mType)
             {
-                case EmBuyType.Purchase: return "Purchase";
-                case EmBuyType.Rental: return "Rental"; 
+                case (int)EmBuyType.Own: return "Purchase";
+                case (int)EmBuyType.Lending: return "Rental"; 
             }
             return "";
         }
@@ -68,12 +64,12 @@ namespace BriviVik.Mgmt
         {
             switch (mType)
             {
-                case EmGoodsType.All: return "All";
-                case EmGoodsType.OneVolumn: return "OneVolumn";
-                case EmGoodsType.Series: return "Series";
-                case EmGoodsType.Serial: return "Serial";
-                case EmGoodsType.Package: return "Package";
-                case EmGoodsType.OnePlusOne: return "OnePlusOne"; 
+                case (int)EmGoodsType.All: return "All";
+                case (int)EmGoodsType.ONE_VOLUME: return "OneVolumn";
+                case (int)EmGoodsType.SERIES: return "Series";
+                case (int)EmGoodsType.SERIAL: return "Serial";
+                case (int)EmGoodsType.PACKAGE: return "Package";
+                case (int)EmGoodsType.ONE_PLUS_ONE: return "OnePlusOne"; 
             }
             return "";
         }
@@ -84,11 +80,11 @@ namespace BriviVik.Mgmt
         {
             switch (mType)
             {
-                case EmBookFileType.none:  return "none";
-                case EmBookFileType.txt:   return "txt";
-                case EmBookFileType.epub:  return "epub";
-                case EmBookFileType.image: return "image";
-                case EmBookFileType.pdf:   return "pdf"; 
+                case (int)EmBookFileType.None:  return "none";
+                case (int)EmBookFileType.TEXT:   return "txt";
+                case (int)EmBookFileType.EPUB:  return "epub";
+                case (int)EmBookFileType.IMAGE: return "image";
+                case (int)EmBookFileType.PDF:   return "pdf"; 
             }
             return "";
         }

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using BriviVik.Mgmt;
-using BriviVik.Resource;
 
 
 namespace BriviVik.Mgmt
@@ -178,6 +177,13 @@ namespace BriviVik.Mgmt
         //DRM관련
         RC_OpenBook_Toc_Drm_Decryption = 3121,   //Drm Info 복호화 에러
         RC_OpenBook_Toc_NO_UserId = 3122,   //UserId 값이 없음. 비동기 통신 중에 UserId 값을 셋팅하지 않은 상태에서 존재하지 않는 도서를 클릭한 경우
+
+        //도서 읽기 오류 (ResultMsg.getErrorHtmlMsg)
+        OpenBookReadNoFile = 3131,
+        OpenBookReadNoToc = RC_OpenBook_Toc_NoItem,
+        OpenBookReadBadZipFile = 3133,
+        OpenBookReadNoPermission = 3134,
+        OpenBookReadTocToBadIndex = 3135,
 
         //////////////////////////////////////
         //My Paper

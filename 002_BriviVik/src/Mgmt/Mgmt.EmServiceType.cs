@@ -3,7 +3,6 @@ using System.Data.SQLite;
 using System.Xml.XPath;
 
 using BriviVik.Mgmt;
-using BriviVik.Resource;
 
 namespace BriviVik.Mgmt
 {

@@ -5,7 +5,6 @@ using System.Text;
 using BriviVik.Libs.Allebex.DRM;
 using BriviVik.Mgmt;
 using Newtonsoft.Json.Linq;
-using BriviVik.Libs.Allebex.Json;
 using BriviVik.Shelf;
 using BriviVik.Libs.Allebex;
 using System.Data.SQLite;

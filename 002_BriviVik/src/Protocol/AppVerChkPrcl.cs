@@ -3,7 +3,6 @@ using System.Text;
 
 using BriviVik.Mgmt;
 using Newtonsoft.Json.Linq;
-using BriviVik.Libs.Allebex.Json;
 
 namespace BriviVik.Protocol
 {

@@ -175,7 +175,7 @@ namespace BriviVik.Protocol
                     }
                     book.setBuyDate(strBookBuyDate == null ? "" : strBookBuyDate);
                     if (strIsRental != null)
-                        book.setBuyType(strIsRental.Equals("Y") ? EmBuyType.RENTAL_BOOK : EmBuyType.BUY_BOOK);
+                        book.setBuyType(strIsRental.Equals("Y") ? EmBuyType.Lending : EmBuyType.Own);
                     book.setRODate(strRentalEndDate == null ? "" : strRentalEndDate);
                     book.setROKey(strRentalEndDateKey == null ? "" : strRentalEndDateKey);
                     if (strIsExEbook == null)

@@ -4,7 +4,6 @@ using System.Net;
 using System.IO;
 
 using BriviVik.Mgmt;
-using BriviVik.Libs.Zip;
 using BriviVik.Libs;
 
 namespace BriviVik.Protocol

@@ -124,7 +124,7 @@ namespace BriviVik.Protocol
                     }
                     if( strIsRental != null )
                     {
-                        this.BkItem.setBuyType(strIsRental.Equals("Y") ? EmBuyType.RENTAL_BOOK : EmBuyType.BUY_BOOK);
+                        this.BkItem.setBuyType(strIsRental.Equals("Y") ? EmBuyType.Lending : EmBuyType.Own);
                     }
                     if( strRentalEndDate != null )
                     {

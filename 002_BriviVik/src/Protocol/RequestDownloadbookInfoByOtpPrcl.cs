@@ -100,7 +100,7 @@ namespace BriviVik.Protocol
                     book.setBookCode(strBookCode == null ? "" : strBookCode);
                     book.setBuyDate(strBookBuyDate == null ? "" : strBookBuyDate);
                     if (strIsRental != null)
-                        book.setBuyType(strIsRental.Equals("Y") ? EmBuyType.RENTAL_BOOK : EmBuyType.BUY_BOOK);
+                        book.setBuyType(strIsRental.Equals("Y") ? EmBuyType.Lending : EmBuyType.Own);
                     book.setRODate(strRentalEndDate == null ? "" : strRentalEndDate);
                     book.setROKey(strRentalEndDateKey == null ? "" : strRentalEndDateKey);
                     if (strIsExEbook == null)

@@ -88,7 +88,7 @@ namespace BriviVik.Protocol {
 				tmpBook.setBuyDate(_buyDate == null? "" : _buyDate);
 				if( _isRental != null) {
 					// Any value other than "Y" counts as not a rental.
-					tmpBook.setBuyType(_isRental.Equals("Y")? EmBuyType.RENTAL : EmBuyType.NOT_RENTAL);
+					tmpBook.setBuyType(_isRental.Equals("Y")? EmBuyType.Lending : EmBuyType.Own);
 				}
 				tmpBook.setRODate(_rentalEndDate == null? "" : _rentalEndDate);
 				tmpBook.setROKey(_keyValue == null? "" : _keyValue);
@@ -96,7 +96,7 @@ namespace BriviVik.Protocol {
 					tmpBook.setViewerType(EmBookViewerType.EPUB);
 				}
 				else {
-					tmpBook.setViewerType(_exEbookFlag.Equals("Y")? EmBookViewerType.EXEPUB : EmBookViewerType.EPUB);
+					tmpBook.setViewerType(_exEbookFlag.Equals("Y")? EmBookViewerType.PDF : EmBookViewerType.EPUB);
 				}
 				
 				// The pool is keyed by bookNo, so an existing entry is returned in place of the

@@ -1,4 +1,3 @@
-using BriviVik.Utility;
 
 namespace BriviVik.Html.Rendering
 {

@@ -6,7 +6,6 @@ using System.Drawing.Text;
 using System.Drawing;
 
 using BriviVik.Mgmt;
-using BriviVik.Utility;
 
 namespace BriviVik.Html.Rendering
 {

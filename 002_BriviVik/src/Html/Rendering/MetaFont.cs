@@ -1,5 +1,4 @@
 using System.Drawing;
-using BriviVik.Utility;
 
 namespace BriviVik.Html.Rendering
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BriviVik.Utility;
 
 namespace BriviVik.Html.Rendering
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using BriviVik.Util;
 
 using BriviVik.Protocol;
 
@@ -14,7 +13,6 @@ using Newtonsoft.Json;
 
 using BriviVik.Html.Rendering;
 using BriviVik.Viewer;
-using BriviVik.Viewer.View;
 
 
 namespace BriviVik.Mgmt.Books

@@ -4,7 +4,6 @@ using System.Net;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
-using BriviVik.Libs.Allebex.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace BriviVik.Tests
+{
+    /// <summary>
+    /// Shared helpers: a scratch folder, and the store's side of the DRM (AES-CBC, zero IV,
+    /// PKCS7, key = UTF-8 bytes), which the client only ever decrypts.
+    /// </summary>
+    public static class TestUtil
+    {
+        public static string NewTempDir(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        public static byte[] AesEncrypt(byte[] plain, string key)
+        {
+            using (var aes = new RijndaelManaged { Mode = CipherMode.CBC, Padding = PaddingMode.PKCS7, KeySize = 256, BlockSize = 128 })
+            {
+                aes.Key = Encoding.UTF8.GetBytes(key);
+                aes.IV = new byte[16];
+                using (var enc = aes.CreateEncryptor())
+                {
+                    return enc.TransformFinalBlock(plain, 0, plain.Length);
+                }
+            }
+        }
+    }
+}

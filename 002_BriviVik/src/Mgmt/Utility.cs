@@ -320,17 +320,11 @@ namespace BriviVik.Mgmt
         /// </summary>
         public static bool deleteFileAll(String strPath)
         {
-            int lastSlash = strPath.LastIndexOf("/");
+            // The last separator of either kind: paths built with "\\" under a root that has "/"
+            // (Mono) would otherwise be cut at the root's last "/", deleting the root's parent.
+            int lastSlash = Math.Max(strPath.LastIndexOf("/"), strPath.LastIndexOf("\\"));
 
-            if (lastSlash == -1)
-            {
-                lastSlash = strPath.LastIndexOf("\\");
-                if (lastSlash > -1)
-                {
-                    strPath = strPath.Substring(0, lastSlash);
-                }
-            }
-            else
+            if (lastSlash > -1)
             {
                 strPath = strPath.Substring(0, lastSlash);
             }

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using BriviVik.DB;
+using BriviVik.Html.Rendering;
 using BriviVik.Mgmt;
 using BriviVik.Mgmt.Books;
 using BriviVik.Mgmt.Shelf;
@@ -26,6 +28,8 @@ namespace BriviVik.Tests
         {
             dataDir = dataDir ?? TestUtil.NewTempDir("data");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataDir);
+            // The program folder: the build copies the fonts next to the tests.
+            ConfigPath.m_defProcExePath = Path.GetDirectoryName(typeof(ProgramStart).Assembly.Location);
             ConfigPath.initPath();
             if (SQLManager.createDB())
             {
@@ -34,6 +38,7 @@ namespace BriviVik.Tests
                 conn.Close();
             }
             ReaderManager.getInstance().selectDB_ReaderUsedInfo(null);
+            FontManager.getInstance().init();
             ConfigPath.initPath(null, uid);
             ShelfManager.getInstance().selectDB_Shelf(null, uid);
             BookPool.getInstance().deleteAllBook();

@@ -230,15 +230,12 @@ namespace BriviVik.Mgmt
         {
             // "/" wins over "\"; the backslash is searched only when no "/" exists. So "a/b\c"
             // gives "b\c". With no separator the result is "", not the whole input.
-            int lastSlash = strFilePath.LastIndexOf("/");
+            // The last separator of either kind, as in deleteFileAll.
+            int lastSlash = Math.Max(strFilePath.LastIndexOf("/"), strFilePath.LastIndexOf("\\"));
 
             if (lastSlash == -1)
             {
-                lastSlash = strFilePath.LastIndexOf("\\");
-                if (lastSlash == -1)
-                {
-                    return "";
-                }
+                return "";
             }
 
             return strFilePath.Substring(lastSlash + 1, strFilePath.Length - (lastSlash + 1));
@@ -246,15 +243,12 @@ namespace BriviVik.Mgmt
 
         public static String extractFilePath(String strFilePath)
         {
-            int lastSlash = strFilePath.LastIndexOf("/");
+            // The last separator of either kind, as in deleteFileAll.
+            int lastSlash = Math.Max(strFilePath.LastIndexOf("/"), strFilePath.LastIndexOf("\\"));
 
             if (lastSlash == -1)
             {
-                lastSlash = strFilePath.LastIndexOf("\\");
-                if (lastSlash == -1)
-                {
-                    return "";
-                }
+                return "";
             }
 
             // The returned folder has no trailing separator; "/x" gives "".

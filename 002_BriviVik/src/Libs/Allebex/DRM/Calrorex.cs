@@ -14,7 +14,7 @@ namespace BriviVik.Libs.Allebex.DRM
         //==============================================================//
         public static string getSeedKey()
         {
-            return "SEED_KEY_PLACEHOLDER";
+            return "SEED_KEY_PLACEHOLDERXXXXXXXXXXXX";
         }//end getSeedKey()
 
         //==============================================================//

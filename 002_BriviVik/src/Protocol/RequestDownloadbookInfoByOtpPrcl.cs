@@ -27,7 +27,7 @@ namespace BriviVik.Protocol
 
             StringBuilder strResult = new StringBuilder();
 
-            this.execute(strResult, ReaderManager.getInstance(), NetPath.RequestOneBookInfo);
+            this.execute(strResult, ReaderManager.getInstance(), NetPath.DownloadBookInfoByOtp);
 
             return this.parseResponseData(strResult);
         }

@@ -14,7 +14,7 @@ namespace BriviVik.Tests
 {
     public class StoreServerFixture : IDisposable
     {
-        readonly string exe, state;
+        readonly string exe, state, home;
         readonly Process server;
 
         public StoreServerFixture()
@@ -38,7 +38,8 @@ namespace BriviVik.Tests
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
 
             // The program's folders and database, under a home of their own.
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", TestUtil.NewTempDir("store-home"));
+            home = TestUtil.NewTempDir("store-home");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
             ConfigPath.initPath();
             if (SQLManager.createDB())
             {
@@ -65,6 +66,8 @@ namespace BriviVik.Tests
         {
             server.Kill();
             server.WaitForExit();
+            Directory.Delete(state, true);
+            Directory.Delete(home, true);
         }
     }
 

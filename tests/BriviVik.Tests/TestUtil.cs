@@ -3,6 +3,8 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BriviVik.Tests
 {
     /// <summary>

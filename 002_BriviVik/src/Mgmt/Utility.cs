@@ -230,12 +230,15 @@ namespace BriviVik.Mgmt
         {
             // "/" wins over "\"; the backslash is searched only when no "/" exists. So "a/b\c"
             // gives "b\c". With no separator the result is "", not the whole input.
-            // The last separator of either kind, as in deleteFileAll.
-            int lastSlash = Math.Max(strFilePath.LastIndexOf("/"), strFilePath.LastIndexOf("\\"));
+            int lastSlash = strFilePath.LastIndexOf("/");
 
             if (lastSlash == -1)
             {
-                return "";
+                lastSlash = strFilePath.LastIndexOf("\\");
+                if (lastSlash == -1)
+                {
+                    return "";
+                }
             }
 
             return strFilePath.Substring(lastSlash + 1, strFilePath.Length - (lastSlash + 1));
@@ -314,11 +317,18 @@ namespace BriviVik.Mgmt
         /// </summary>
         public static bool deleteFileAll(String strPath)
         {
-            // The last separator of either kind: paths built with "\\" under a root that has "/"
-            // (Mono) would otherwise be cut at the root's last "/", deleting the root's parent.
+            // The last separator of either kind: under Mono a path mixes "/" and "\".
             int lastSlash = Math.Max(strPath.LastIndexOf("/"), strPath.LastIndexOf("\\"));
 
-            if (lastSlash > -1)
+            if (lastSlash == -1)
+            {
+                lastSlash = strPath.LastIndexOf("\\");
+                if (lastSlash > -1)
+                {
+                    strPath = strPath.Substring(0, lastSlash);
+                }
+            }
+            else
             {
                 strPath = strPath.Substring(0, lastSlash);
             }

@@ -320,7 +320,7 @@ namespace BriviVik.Mgmt
         /// </summary>
         public static bool deleteFileAll(String strPath)
         {
-            int lastSlash = strPath.LastIndexOf("/");
+            int lastSlash = Math.Max(strPath.LastIndexOf("/"), strPath.LastIndexOf("\\"));
 
             if (lastSlash == -1)
             {

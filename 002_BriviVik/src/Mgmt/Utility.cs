@@ -320,6 +320,7 @@ namespace BriviVik.Mgmt
         /// </summary>
         public static bool deleteFileAll(String strPath)
         {
+            // The last separator of either kind: under Mono a path mixes "/" and "\".
             int lastSlash = Math.Max(strPath.LastIndexOf("/"), strPath.LastIndexOf("\\"));
 
             if (lastSlash == -1)

@@ -246,7 +246,7 @@ namespace BriviVik.Mgmt
 
         public static String extractFilePath(String strFilePath)
         {
-            int lastSlash = strFilePath.LastIndexOf("/");
+            int lastSlash = Math.Max(strFilePath.LastIndexOf("/"), strFilePath.LastIndexOf("\\"));
 
             if (lastSlash == -1)
             {

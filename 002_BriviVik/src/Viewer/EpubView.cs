@@ -82,7 +82,7 @@ namespace BriviVik.Viewer
         /// </summary>
         internal Rectangle[] calcPageRects(PrefBook pf, bool isSinglePage, int nViewW, int nViewH)
         {
-            int nMarginX = 20 + pf.mContentMargin * 10;
+            int nMarginX = pf.getValueContentMargin();
             int nHeight = Math.Max(1, nViewH - this.PageSpace * 2);
 
             if (isSinglePage)

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
+using BriviVik.Mgmt;
+
 namespace BriviVik.Viewer
 {
     /// <summary>

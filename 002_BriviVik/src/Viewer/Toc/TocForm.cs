@@ -65,6 +65,7 @@ namespace BriviVik.Viewer.Toc
             this.TitlePanel.Controls.Add(this.TitleLabel);
             this.TitlePanel.Controls.Add(this.CloseLabel);
 
+            this.TocListBox.Name = "TocListBox";
             this.TocListBox.BorderStyle = BorderStyle.None;
             this.TocListBox.Font = new Font(ConfigValue.gPrefBook_FontFace_FamilyName_Base, 10f, FontStyle.Regular, GraphicsUnit.Point, 129);
             this.TocListBox.ItemHeight = 30;

@@ -35,6 +35,7 @@ namespace BriviVik.Viewer
             public Font DataFont;
             public Color DataColor;
             public int LineBottom;
+            public int CharHeight;
         }
 
         private EpubViewerForm ViewerForm;
@@ -342,6 +343,7 @@ namespace BriviVik.Viewer
             d.DataFont = font;
             d.DataColor = color;
             d.Rect = new Rectangle(x, 0, w, h);
+            d.CharHeight = h;
             return d;
         }
 
@@ -352,7 +354,7 @@ namespace BriviVik.Viewer
                 Image img = ImgManager.getInstance().hasImg(d.Data.TextData2);
                 if (img != null)
                 {
-                    g.DrawImage(img, d.Rect.X, d.LineBottom - d.Rect.Height, d.Rect.Width, d.Rect.Height);
+                    g.DrawImage(img, d.Rect.X, d.LineBottom - d.CharHeight, d.Rect.Width, d.CharHeight);
                 }
                 return;
             }
@@ -366,7 +368,7 @@ namespace BriviVik.Viewer
             brush.Color = color;
             pen.Color = color;
 
-            int nCharH = d.Data.TextDataHeight.Count > d.DataPos ? d.Data.TextDataHeight[d.DataPos] : d.Rect.Height;
+            int nCharH = d.CharHeight;
             int nTop = d.LineBottom - nCharH;
             g.DrawString(d.Text, d.DataFont, brush, d.Rect.X, nTop, StringFormat.GenericTypographic);
 

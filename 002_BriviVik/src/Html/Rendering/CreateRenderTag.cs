@@ -1258,7 +1258,7 @@ namespace BriviVik.Html.Rendering
                   Image imgBitmap = ImgMgr.hasImg(imgFilePath);
                   if (imgBitmap == null)
                   {
-                    imgBitmap = Image.FromFile(imgAbsoluteFilePath);
+                    imgBitmap = Image.FromFile(imgAbsoluteFilePath.Replace('\\', Path.DirectorySeparatorChar));
                     ImgMgr.addImage(imgFilePath, imgBitmap);
                     curDataEle.setImageInfo(imgAbsoluteFilePath, imgFilePath, imgBitmap.Width, imgBitmap.Height);
                   }

@@ -869,6 +869,7 @@ namespace BriviVik.Shelf {
 
 
             this.BookViewLat.Controls.Clear();
+            this.BookViewPanelList.Clear();
 
             foreach (string key in bkList) {
                 Book bk = null;
@@ -1824,7 +1825,7 @@ namespace BriviVik.Shelf {
 
                 this.ShelfNormalModeMenuLat.Location = new Point(SubMenuPanel_Shelf.Width - 500, 14);
                 this.ShelfNormalModeMenuLat.Show();
-                this.changeSortMenu( EmBookSort.Shelf_RegDate );
+                this.changeSortMenu( ShelfMgr.getShelfBookSortType() );
 
                 this.ShelfEditModeMenuLat.Location = new Point(SubMenuPanel_Shelf.Width - 370, 14);
                 this.ShelfEditModeMenuLat.Hide();
@@ -2143,10 +2144,8 @@ namespace BriviVik.Shelf {
             if (this.SelectedShelfItem != null && this.SelectedShelfItem.getKey() == ((BriviVik.Shelf.ShelfUI.ShelfItemPanel)shelffItemPanel).ShelfItem.getKey() ) {
                 return;
             }
-            this.SelectedShelfItem = ((BriviVik.Shelf.ShelfUI.ShelfItemPanel)shelffItemPanel).ShelfItem;
-
-            // check password
-            if ( this.SelectedShelfItem.getShelfType() == EmShelfType.Secret ) {
+            // check password; changeShelf makes the shelf the selected one only after it
+            if ( ((BriviVik.Shelf.ShelfUI.ShelfItemPanel)shelffItemPanel).ShelfItem.getShelfType() == EmShelfType.Secret ) {
                 // A secret shelf opens only if the entered password equals the stored one. On
                 // mismatch the displayed books do not change.
                 BriviVik.Shelf.ShelfUI.SecretShelfPwdForm f = new BriviVik.Shelf.ShelfUI.SecretShelfPwdForm(false, this.Location.X, this.Location.Y, this.Width, this.Height);
@@ -2534,6 +2533,7 @@ namespace BriviVik.Shelf {
                     readerMgr.updateDB_UserInfo_SecretPwd(null);
 
                     doMoveBookToSecretShelf();
+                    return;
                 } else {
                     MessageBox.Show("보안번호(비밀번호)를 입력하지 않아 도서를 이동할 수 없습니다.", "도서숨김");
                     return;
@@ -2743,7 +2743,7 @@ namespace BriviVik.Shelf {
         }
 
         private void shelfLat_notifyDataSetChanged(){
-            this.BookViewLat.Invalidate();
+            this.BookViewLat.Invalidate(true);
         }
 
         private void SortRegBtn_Click(object sender, EventArgs e) {

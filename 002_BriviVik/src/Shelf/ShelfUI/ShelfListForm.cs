@@ -99,15 +99,15 @@ namespace BriviVik.Shelf.ShelfUI
             {
                 List<ShelfInfo> shelfInfoList = ShelfManager.getInstance().getShelfList();
                 // idx counts every shelf, skipped or not, so SelectedShelfOrder is a position in
-                // the manager's list, not in mShelfList. With [Base, A, B] and order 1, only B is
+                // the manager's list, not in mShelfList. With [Secret, A, B] and order 1, only B is
                 // listed.
                 int idx = 0;
 
                 foreach (ShelfInfo si in shelfInfoList)
                 {
-                    // When moving a book, the base shelf and the book's current shelf are never
+                    // When moving a book, the secret shelf and the book's current shelf are never
                     // offered. An order of -1 matches no position.
-                    if (si.getShelfType() != ShelfTypes.Base && idx != SelectedShelfOrder)
+                    if (si.getShelfType() != EmShelfType.Secret && idx != SelectedShelfOrder)
                     {
                         mShelfList.Add(si);
                     }
@@ -117,7 +117,7 @@ namespace BriviVik.Shelf.ShelfUI
             }
             else //나머지의 경우 책장 정보 생성
             {
-                // Otherwise every shelf is offered, the base one included.
+                // Otherwise every shelf is offered, the secret one included.
                 foreach (ShelfInfo si in ShelfManager.getInstance().getShelfList())
                 {
                     mShelfList.Add(si);

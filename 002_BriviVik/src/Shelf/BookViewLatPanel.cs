@@ -3,17 +3,14 @@ using System.Windows.Forms;
 namespace BriviVik.Shelf
 {
     /// <summary>
-    /// 表示用の枠パネルクラス
+    /// The book area of ShelfForm: BookViews flow left to right and wrap, and it scrolls.
     /// </summary>
-    public class MyPaperFramePanel : System.Windows.Forms.Panel
+    public class BookViewLatPanel : System.Windows.Forms.FlowLayoutPanel
     {
-        /// <summary>
-        /// Same styles as LinePanel, so the frame redraws in one pass without flicker.
-        /// </summary>
-        public MyPaperFramePanel()
+        public BookViewLatPanel()
             : base()
         {
-            // ちらつきを抑える
+            // Same styles as BackPanel and LinePanel, to keep the book area from flickering.
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
             this.UpdateStyles();
         }

@@ -113,9 +113,9 @@ namespace BriviVik.Login
         //윈도우창 닫기
         private void MenuWindowClose_Click(object sender, EventArgs e)
         {
-            // mResultCode is unchanged on this path too, so IsAppExit is what tells a close-button
-            // exit apart from a sign-in.
+            // The close button is no sign-in: the exit code tells the caller so.
             IsAppExit = true;
+            setResult(EM_ResultCode.RC_NotifyCode_ExitCode);
             Close();
         }
 

@@ -320,7 +320,8 @@ namespace BriviVik.Mgmt
         /// </summary>
         public static bool deleteFileAll(String strPath)
         {
-            int lastSlash = strPath.LastIndexOf("/");
+            // The last separator of either kind: under Mono a path mixes "/" and "\".
+            int lastSlash = Math.Max(strPath.LastIndexOf("/"), strPath.LastIndexOf("\\"));
 
             if (lastSlash == -1)
             {

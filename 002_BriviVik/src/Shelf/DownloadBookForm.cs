@@ -7,7 +7,6 @@ using System.Timers;
 using BriviVik.Mgmt;
 using BriviVik.Mgmt.ImportExport;
 using BriviVik.Mgmt.Books;
-using BriviVik.Libs.Allebex.MenuItemUtil;
 using BriviVik.Libs.Allebex.DRM;
 
 namespace BriviVik.Shelf

@@ -386,7 +386,7 @@ namespace BriviVik.Shelf
 
 
             //作成
-            newItem = new Book(EmBookType.EPub, "123456", "Test");
+            newItem = new Book((int)EmBookFileType.EPUB, "123456", "Test");
 
             //保存先パス
             String save_cover_path = bookInfo.m_strCoverPath;

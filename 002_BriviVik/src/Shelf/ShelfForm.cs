@@ -1161,13 +1161,13 @@ namespace BriviVik.Shelf {
 
         /// <summary>
         /// The casts to int rely on EmBookStatus being declared in progress order. Below
-        /// Book_RO_Down_Ready, the book's metadata is registered, its thumbnail is copied from the
+        /// Book_Metadata_Reg_Done, the book's metadata is registered, its thumbnail is copied from the
         /// temp path and the status is saved. Otherwise the RO data is requested again and saved.
         /// Either way the modal DownloadBookForm follows, and the clicked item is repainted after
         /// it closes.
         /// </summary>
         private void doFileDownload(BookPool bkPool, Book book) {
-            if ( (int)book.getBookStatus() < (int)EmBookStatus.Book_RO_Down_Ready ) {
+            if ( (int)book.getBookStatus() < (int)EmBookStatus.Book_Metadata_Reg_Done ) {
                 book.setBookStatus(EmBookStatus.Book_Metadata_Reg_Ready);
                 ImportBook.regMetaBookItem(null, book, ReaderMgr.StorageType, Utility.getTimeByCurrent(), BookPool.getInstance(), ReaderMgr.getUserId());
 
@@ -1228,7 +1228,7 @@ namespace BriviVik.Shelf {
 						strCyberRightKey = BriviVik.Libs.Allebex.DRM.Calrorex.Decrypt(openBk.ROKey, strCyberRightKey);
 
 					} else {
-						strCyberRightKey = Calrorex.Decrypt(openBk.ROKey, "FREE_RIGHTS_KEY_PLACEHOLDER");
+						strCyberRightKey = Calrorex.Decrypt(openBk.ROKey, "romanFreeXXXXXXXXXXXXXXXXXXXXXXX");
 					}
 				} else if (ConfigValue.getServiceAppType() == EmServiceAppType.ByInternalTest ) {
 					strCyberRightKey = openBk.ROKey;

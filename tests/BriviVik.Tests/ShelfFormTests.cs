@@ -16,7 +16,7 @@ namespace BriviVik.Tests
     /// <summary>
     /// The shelf tab of ShelfForm, driven through its own handlers on a real database.
     /// </summary>
-    [Collection("WinForms")]
+    [Collection("store")]
     public class ShelfFormTests
     {
         static ShelfForm OpenShelf()

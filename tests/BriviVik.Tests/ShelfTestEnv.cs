@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using BriviVik.DB;
 using BriviVik.Mgmt;
 using BriviVik.Mgmt.Books;
 using BriviVik.Mgmt.Shelf;
@@ -11,36 +10,15 @@ using BriviVik.Shelf;
 namespace BriviVik.Tests
 {
     /// <summary>
-    /// The program's database, created as Program.cs creates it, a signed-in reader and bought
-    /// books registered as ShelfForm.doFileDownload registers them; plus running a form on a UI
-    /// thread and answering the dialogs it opens.
+    /// A signed-in reader and bought books registered as ShelfForm.doFileDownload registers them
+    /// (on the database StoreServerFixture makes); running a form on a UI thread and answering
+    /// the dialogs it opens.
     /// </summary>
     public static class ShelfTestEnv
     {
-        static readonly object Gate = new object();
-
-        public static void Init()
-        {
-            lock (Gate)
-            {
-                if (ConfigPath.AppDBPath.Equals(""))
-                {
-                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", TestUtil.NewTempDir("app"));
-                    ConfigPath.initPath();
-                }
-                if (SQLManager.createDB())
-                {
-                    var con = SQLManager.open();
-                    new DBHelper().Create(con);
-                    con.Close();
-                }
-            }
-        }
-
         /// <summary>What LoginForm does once the store accepted the reader.</summary>
         public static void SignIn(string userId)
         {
-            Init();
             BizMgr.login(null, ReaderManager.getInstance(), ShelfManager.getInstance(), false, userId, "", EmLoginSvcType.Evneren);
         }
 
@@ -96,7 +74,7 @@ namespace BriviVik.Tests
             return s;
         }
 
-        static void OnForm(Func<Form, bool> match, Action<Form> act)
+        public static void OnForm(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>

@@ -146,9 +146,11 @@ namespace BriviVik.Shelf
             }
             try
             {
+                // Saved through a FileStream, which maps the "\" path under Mono as GDI+ does not.
                 using (Bitmap bmp = new BriviVik.Shelf.AdInfo.romanFunctions().getImageFromURL(bk.gtThumbImageServerPath()))
+                using (FileStream fs = new FileStream(bk.BkThumbTempPath, FileMode.Create))
                 {
-                    bmp.Save(bk.BkThumbTempPath, ImageFormat.Png);
+                    bmp.Save(fs, ImageFormat.Png);
                 }
             }
             catch (Exception)

@@ -99,7 +99,7 @@ namespace BriviVik.Tests
         }
 
         [Fact]
-        public void DownloadsDecryptsAndRegistersABoughtBookThatIsStillThereAfterAReload()
+        public void DownloadsRegistersAndOpensABoughtBookThatIsStillThereAfterAReload()
         {
             store.Record("buy", "--user", "reader3", "--book", "NS0002");
             SignIn("reader3");
@@ -111,6 +111,15 @@ namespace BriviVik.Tests
                 Call(form, "BuyListTabBtn_Click", null, EventArgs.Empty);
                 BookView view = Get<BookViewLatPanel>(form, "BookViewLat").Controls.OfType<BookView>().First(v => v.Bk.getBookKey() == "1002");
                 Call(form, "onBookItemView_MouseClick", view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+                // A second click opens it: decrypted, unpacked and handed to a new viewer.
+                Call(form, "onBookItemView_MouseClick", view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                ReaderManager rm = ReaderManager.getInstance();
+                Assert.Equal(1, rm.getViewerFormSize());
+                Assert.True(File.Exists(Path.Combine(view.Bk.getEpubFileSecurityLocation(), "mimetype")));
+                Form viewer = rm.mViewerFormList[0];
+                rm.removeViewerForm(viewer);
+                viewer.Close();
                 form.Close();
             });
             Book bk = pool.getBook("1002");

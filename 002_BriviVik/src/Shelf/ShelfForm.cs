@@ -869,6 +869,7 @@ namespace BriviVik.Shelf {
 
 
             this.BookViewLat.Controls.Clear();
+            this.BookViewPanelList.Clear();
 
             foreach (string key in bkList) {
                 Book bk = null;
@@ -1160,13 +1161,13 @@ namespace BriviVik.Shelf {
 
         /// <summary>
         /// The casts to int rely on EmBookStatus being declared in progress order. Below
-        /// Book_RO_Down_Ready, the book's metadata is registered, its thumbnail is copied from the
+        /// Book_Metadata_Reg_Done, the book's metadata is registered, its thumbnail is copied from the
         /// temp path and the status is saved. Otherwise the RO data is requested again and saved.
         /// Either way the modal DownloadBookForm follows, and the clicked item is repainted after
         /// it closes.
         /// </summary>
         private void doFileDownload(BookPool bkPool, Book book) {
-            if ( (int)book.getBookStatus() < (int)EmBookStatus.Book_RO_Down_Ready ) {
+            if ( (int)book.getBookStatus() < (int)EmBookStatus.Book_Metadata_Reg_Done ) {
                 book.setBookStatus(EmBookStatus.Book_Metadata_Reg_Ready);
                 ImportBook.regMetaBookItem(null, book, ReaderMgr.StorageType, Utility.getTimeByCurrent(), BookPool.getInstance(), ReaderMgr.getUserId());
 
@@ -1227,7 +1228,7 @@ namespace BriviVik.Shelf {
 						strCyberRightKey = BriviVik.Libs.Allebex.DRM.Calrorex.Decrypt(openBk.ROKey, strCyberRightKey);
 
 					} else {
-						strCyberRightKey = Calrorex.Decrypt(openBk.ROKey, "FREE_RIGHTS_KEY_PLACEHOLDER");
+						strCyberRightKey = Calrorex.Decrypt(openBk.ROKey, "romanFreeXXXXXXXXXXXXXXXXXXXXXXX");
 					}
 				} else if (ConfigValue.getServiceAppType() == EmServiceAppType.ByInternalTest ) {
 					strCyberRightKey = openBk.ROKey;
@@ -1824,7 +1825,7 @@ namespace BriviVik.Shelf {
 
                 this.ShelfNormalModeMenuLat.Location = new Point(SubMenuPanel_Shelf.Width - 500, 14);
                 this.ShelfNormalModeMenuLat.Show();
-                this.changeSortMenu( EmBookSort.Shelf_RegDate );
+                this.changeSortMenu( ShelfMgr.getShelfBookSortType() );
 
                 this.ShelfEditModeMenuLat.Location = new Point(SubMenuPanel_Shelf.Width - 370, 14);
                 this.ShelfEditModeMenuLat.Hide();
@@ -2143,10 +2144,8 @@ namespace BriviVik.Shelf {
             if (this.SelectedShelfItem != null && this.SelectedShelfItem.getKey() == ((BriviVik.Shelf.ShelfUI.ShelfItemPanel)shelffItemPanel).ShelfItem.getKey() ) {
                 return;
             }
-            this.SelectedShelfItem = ((BriviVik.Shelf.ShelfUI.ShelfItemPanel)shelffItemPanel).ShelfItem;
-
-            // check password
-            if ( this.SelectedShelfItem.getShelfType() == EmShelfType.Secret ) {
+            // check password; changeShelf makes the shelf the selected one only after it
+            if ( ((BriviVik.Shelf.ShelfUI.ShelfItemPanel)shelffItemPanel).ShelfItem.getShelfType() == EmShelfType.Secret ) {
                 // A secret shelf opens only if the entered password equals the stored one. On
                 // mismatch the displayed books do not change.
                 BriviVik.Shelf.ShelfUI.SecretShelfPwdForm f = new BriviVik.Shelf.ShelfUI.SecretShelfPwdForm(false, this.Location.X, this.Location.Y, this.Width, this.Height);
@@ -2534,6 +2533,7 @@ namespace BriviVik.Shelf {
                     readerMgr.updateDB_UserInfo_SecretPwd(null);
 
                     doMoveBookToSecretShelf();
+                    return;
                 } else {
                     MessageBox.Show("보안번호(비밀번호)를 입력하지 않아 도서를 이동할 수 없습니다.", "도서숨김");
                     return;
@@ -2743,7 +2743,7 @@ namespace BriviVik.Shelf {
         }
 
         private void shelfLat_notifyDataSetChanged(){
-            this.BookViewLat.Invalidate();
+            this.BookViewLat.Invalidate(true);
         }
 
         private void SortRegBtn_Click(object sender, EventArgs e) {

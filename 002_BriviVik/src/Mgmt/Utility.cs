@@ -246,15 +246,12 @@ namespace BriviVik.Mgmt
 
         public static String extractFilePath(String strFilePath)
         {
+            // The last separator of either kind, as in deleteFileAll.
             int lastSlash = Math.Max(strFilePath.LastIndexOf("/"), strFilePath.LastIndexOf("\\"));
 
             if (lastSlash == -1)
             {
-                lastSlash = strFilePath.LastIndexOf("\\");
-                if (lastSlash == -1)
-                {
-                    return "";
-                }
+                return "";
             }
 
             // The returned folder has no trailing separator; "/x" gives "".

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -63,31 +62,7 @@ namespace BriviVik.Tests
             var sbLong = new StringBuilder();
             for (int i = 0; i < 150; i++) sbLong.Append("<p>긴 장의 문단은 여러 줄에 걸쳐 이어지며 페이지를 여러 장 채우도록 충분히 길게 적었습니다. 같은 문장을 한 번 더 적어 문단을 늘립니다.</p>");
             string[] bodies = { "<p>" + Chapter1 + "</p><h1>제목</h1>", "<p class=\"red\">둘째 장입니다.</p>", "<h1>셋째 장</h1>" + sbLong };
-            var ncx = new StringBuilder();
-            var manifest = new StringBuilder();
-            var spine = new StringBuilder();
-            for (int i = 1; i <= 3; i++)
-            {
-                ncx.Append("<navPoint id=\"n" + i + "\" playOrder=\"" + i + "\"><navLabel><text>장 " + i + "</text></navLabel><content src=\"ch" + i + ".xhtml\"/></navPoint>");
-                manifest.Append("<item id=\"c" + i + "\" href=\"ch" + i + ".xhtml\" media-type=\"application/xhtml+xml\"/>");
-                spine.Append("<itemref idref=\"c" + i + "\"/>");
-            }
-            using (var zip = ZipFile.Open(EpubPath, ZipArchiveMode.Create))
-            {
-                Action<string, string> add = (name, text) =>
-                {
-                    using (var w = new StreamWriter(zip.CreateEntry(name).Open(), new UTF8Encoding(false))) w.Write(text);
-                };
-                add("mimetype", "application/epub+zip");
-                add("META-INF/container.xml", "<?xml version=\"1.0\"?><container version=\"1.0\" xmlns=\"urn:oasis:names:tc:opendocument:xmlns:container\"><rootfiles><rootfile full-path=\"OEBPS/content.opf\" media-type=\"application/oebps-package+xml\"/></rootfiles></container>");
-                add("OEBPS/content.opf", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><package xmlns=\"http://www.idpf.org/2007/opf\" version=\"2.0\" unique-identifier=\"id\"><metadata xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><dc:title>시험 도서</dc:title><dc:identifier id=\"id\">viewer-test</dc:identifier></metadata><manifest><item id=\"ncx\" href=\"toc.ncx\" media-type=\"application/x-dtbncx+xml\"/>" + manifest + "</manifest><spine toc=\"ncx\">" + spine + "</spine></package>");
-                add("OEBPS/toc.ncx", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><ncx xmlns=\"http://www.daisy.org/z3986/2005/ncx/\" version=\"2005-1\"><head/><docTitle><text>시험 도서</text></docTitle><navMap>" + ncx + "</navMap></ncx>");
-                add("OEBPS/style.css", "h1 { text-align: center; font-weight: bold; }\n.red { color: #ff0000; }\n");
-                for (int i = 0; i < 3; i++)
-                {
-                    add("OEBPS/ch" + (i + 1) + ".xhtml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><html xmlns=\"http://www.w3.org/1999/xhtml\"><head><link rel=\"stylesheet\" type=\"text/css\" href=\"style.css\"/></head><body>" + bodies[i] + "</body></html>");
-                }
-            }
+            TestEpub.Write(EpubPath, "시험 도서", "h1 { text-align: center; font-weight: bold; }\n.red { color: #ff0000; }\n", bodies);
         }
 
         public void Dispose()

@@ -59,7 +59,7 @@ namespace BriviVik
             if ((param != null) && (!param.Equals("")))
             {
                 int first_colonNdx = param.IndexOf(":");
-                String paramTag = param.Substring(0, first_colonNdx).ToLower();
+                String paramTag = param.Substring(0, Math.Max(first_colonNdx, 0)).ToLower();
                 // The configured app type decides which link scheme is accepted. A matching scheme
                 // switches to the matching Ax mode, and any other scheme ends the program without
                 // showing anything.

@@ -21,10 +21,15 @@ namespace BriviVik.Mgmt
 
         public static bool gCacheFolderDeletable = true;
         /// <summary>
-        /// Defaults to ByUser. setServiceAppType must be called before ConfigPath.initPath, which
-        /// reads the type once to pick its root folder.
+        /// Defaults to ByUser; a build with -p:Edition=InternalTest starts as ByInternalTest.
+        /// setServiceAppType must be called before ConfigPath.initPath, which reads the type once
+        /// to pick its root folder.
         /// </summary>
+#if INTERNAL_TEST
+        public static EmServiceAppType gAppSvcType = EmServiceAppType.ByInternalTest;
+#else
         public static EmServiceAppType gAppSvcType = EmServiceAppType.ByUser;
+#endif
 
         public static void setServiceAppType(EmServiceAppType appSvcType)
         {

@@ -1,0 +1,86 @@
+using System;
+using System.Windows.Forms;
+using BriviVik.Intro;
+using BriviVik.Mgmt;
+using BriviVik.Preference;
+using Xunit;
+
+namespace BriviVik.Tests
+{
+    // The start: intro's version check, the test editions' preference form, store links.
+    [Collection("store")]
+    public class StartTests
+    {
+        public StartTests(StoreServerFixture fixture)
+        {
+        }
+
+        // Shows the intro until its version check has closed it or asks about an update.
+        static IntroForm RunIntro()
+        {
+            var intro = new IntroForm();
+            intro.Show();
+            for (int i = 0; i < 300 && intro.Visible && !intro.Controls["UpdateBtn"].Visible; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return intro;
+        }
+
+        [Fact]
+        public void Intro_offers_the_update_when_the_store_has_a_newer_version_else_goes_to_the_shelf()
+        {
+            int ownVersion = ConfigValue.gAppVersionCode;
+            try
+            {
+                // The stub announces 31 as the current and the forced version.
+                IntroForm intro = RunIntro();
+                Assert.False(intro.Visible);
+                Assert.Equal(0, intro.IsAppUpdate);
+
+                ConfigValue.gAppVersionCode = 30;
+                intro = RunIntro();
+                Assert.True(intro.Controls["UpdateBtn"].Visible);
+                ((Button)intro.Controls["LaterBtn"]).PerformClick();
+                Assert.Equal(-1, intro.IsAppUpdate);
+
+                intro = RunIntro();
+                ((Button)intro.Controls["UpdateBtn"]).PerformClick();
+                Assert.Equal(1, intro.IsAppUpdate);
+                Assert.Equal("http://img2.novelshop.example/app/BriviVikSetup.exe", ReaderManager.getInstance().getAppDownloadUrl());
+            }
+            finally
+            {
+                ConfigValue.gAppVersionCode = ownVersion;
+            }
+        }
+
+        [Fact]
+        public void Preference_form_switches_the_editions_paths()
+        {
+            EmServiceAppType edition = ConfigValue.getServiceAppType();
+            try
+            {
+                ConfigValue.setServiceAppType(EmServiceAppType.ByInternalTest);
+                ConfigPath.initPath();
+                Assert.EndsWith("\\Evneren\\AlphaTestReader", ConfigPath.AppRootPath);
+
+                using (var pref = new PreferenceForm())
+                {
+                    pref.Show();
+                    ((RadioButton)pref.Controls["TestRadio"]).Checked = true;
+                    ((Button)pref.Controls["OkBtn"]).PerformClick();
+                }
+                ConfigPath.initPath();
+                Assert.Equal(EmServiceAppType.ByTest, ConfigValue.getServiceAppType());
+                Assert.EndsWith("\\Evneren\\Test", ConfigPath.AppRootPath);
+            }
+            finally
+            {
+                ConfigValue.setServiceAppType(edition);
+                ConfigPath.initPath();
+            }
+        }
+    }
+}

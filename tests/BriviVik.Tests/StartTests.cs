@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using BriviVik.Intro;
 using BriviVik.Mgmt;
@@ -80,6 +82,21 @@ namespace BriviVik.Tests
             {
                 ConfigValue.setServiceAppType(edition);
                 ConfigPath.initPath();
+            }
+        }
+
+        [Fact]
+        public void A_link_of_another_scheme_ends_the_program_without_a_window()
+        {
+            // The user edition takes only romanpcepubload: links; a link with no scheme at all
+            // ends the same way. A window would keep the program running past the wait.
+            foreach (string link in new[] { "romanpcepubloadeditor://open?uid=reader1&bookcode=NS0001", "NS0001" })
+            {
+                string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BriviVik.exe");
+                Process p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + link + "\"") { UseShellExecute = false, RedirectStandardError = true });
+                string err = p.StandardError.ReadToEnd();
+                Assert.True(p.WaitForExit(60000));
+                Assert.True(p.ExitCode == 0, err);
             }
         }
     }

@@ -4,7 +4,9 @@ using System.IO;
 using System.Windows.Forms;
 using BriviVik.Intro;
 using BriviVik.Mgmt;
+using BriviVik.Mgmt.Books;
 using BriviVik.Preference;
+using BriviVik.Viewer;
 using Xunit;
 
 namespace BriviVik.Tests
@@ -13,8 +15,11 @@ namespace BriviVik.Tests
     [Collection("store")]
     public class StartTests
     {
+        readonly StoreServerFixture store;
+
         public StartTests(StoreServerFixture fixture)
         {
+            store = fixture;
         }
 
         // Shows the intro until its version check has closed it or asks about an update.
@@ -98,6 +103,47 @@ namespace BriviVik.Tests
                 Assert.True(p.WaitForExit(60000));
                 Assert.True(p.ExitCode == 0, err);
             }
+        }
+
+        [Fact]
+        public void A_store_link_opens_the_book_of_its_otp_downloaded_and_decrypted_in_the_viewer()
+        {
+            store.Record("buy", "--user", "reader1", "--book", "NS0002");
+            store.Record("otp", "--user", "reader1", "--book", "NS0002", "--otp", "4321");
+
+            // Closes the viewer once it is up, noting what the book's reading folder holds then.
+            bool viewerShown = false, contentThere = false;
+            var closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is EpubViewerForm)
+                    {
+                        viewerShown = true;
+                        Book bk = BookPool.getInstance().getSelectedBook();
+                        contentThere = File.Exists(bk.getEpubFileSecurityLocation() + "\\OEBPS\\content.opf");
+                        f.Close();
+                        return;
+                    }
+            };
+            closer.Start();
+            EmServiceAppType edition = ConfigValue.getServiceAppType();
+            try
+            {
+                typeof(ConfigValue).Assembly.GetType("BriviVik.Program").GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    .Invoke(null, new object[] { new[] { "romanpcepubload://open?uid=reader1&otp=4321&bookcode=NS0002" } });
+                Assert.Equal(EmServiceAppType.ByUserAx, ConfigValue.getServiceAppType());
+            }
+            finally
+            {
+                closer.Stop();
+                ConfigValue.setServiceAppType(edition);
+            }
+            Assert.Equal("reader1", ReaderManager.getInstance().getUserId());
+            Assert.Equal("NS0002", BookPool.getInstance().getSelectedBook().getBookCode());
+            Assert.Equal(EmBookStatus.Book_File_Reged, BookPool.getInstance().getSelectedBook().getBookStatus());
+            Assert.True(viewerShown);
+            Assert.True(contentThere);
         }
     }
 }

@@ -9,11 +9,13 @@ namespace BriviVik.Test
 {
     /// <summary>
     /// 개발용: opens test.epub from the program folder in the viewer without the store, through
-    /// the bookshelf's openTestBook (registered as a book, unpacked without decryption).
+    /// the bookshelf's openTestBook (registered as a book, unpacked without decryption). The
+    /// bookshelf is opened first.
     /// </summary>
     public class TestForm : Form
     {
         private ShelfForm mShelfForm;
+        private Button mOpenBtn;
 
         public TestForm()
         {
@@ -23,13 +25,22 @@ namespace BriviVik.Test
             pathLabel.Text = ConfigPath.m_defProcExePath + "\\test.epub";
             this.Controls.Add(pathLabel);
 
-            Button openBtn = new Button();
-            openBtn.Name = "OpenBtn";
-            openBtn.Text = "테스트 도서 열기";
-            openBtn.Location = new Point(135, 60);
-            openBtn.Size = new Size(130, 26);
-            openBtn.Click += new EventHandler(this.OpenBtn_Click);
-            this.Controls.Add(openBtn);
+            Button shelfBtn = new Button();
+            shelfBtn.Name = "ShelfBtn";
+            shelfBtn.Text = "서재 열기";
+            shelfBtn.Location = new Point(60, 60);
+            shelfBtn.Size = new Size(130, 26);
+            shelfBtn.Click += new EventHandler(this.ShelfBtn_Click);
+            this.Controls.Add(shelfBtn);
+
+            this.mOpenBtn = new Button();
+            this.mOpenBtn.Name = "OpenBtn";
+            this.mOpenBtn.Text = "테스트 도서 열기";
+            this.mOpenBtn.Location = new Point(210, 60);
+            this.mOpenBtn.Size = new Size(130, 26);
+            this.mOpenBtn.Enabled = false;
+            this.mOpenBtn.Click += new EventHandler(this.OpenBtn_Click);
+            this.Controls.Add(this.mOpenBtn);
 
             this.ClientSize = new Size(400, 100);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -38,14 +49,22 @@ namespace BriviVik.Test
             this.Text = "::: 개발용 :::";
         }
 
-        private void OpenBtn_Click(object sender, EventArgs e)
+        /// <summary>
+        /// The bookshelf signs the reader in (or sets up the local shelf when its login is
+        /// closed), which gives the test book its owner and shelf.
+        /// </summary>
+        private void ShelfBtn_Click(object sender, EventArgs e)
         {
-            // The bookshelf sets up its pools when it loads, so it is shown before the book opens.
             if (this.mShelfForm == null || this.mShelfForm.IsDisposed)
             {
                 this.mShelfForm = new ShelfForm();
                 this.mShelfForm.Show();
             }
+            this.mOpenBtn.Enabled = true;
+        }
+
+        private void OpenBtn_Click(object sender, EventArgs e)
+        {
             this.mShelfForm.openTestBook();
         }
     }

@@ -1674,7 +1674,7 @@ namespace BriviVik.Shelf {
         /// Builds a fixed book record, registers it the way a download does, and unpacks test.epub
         /// from the program folder directly, without decryption.
         /// </summary>
-        private void openTestBook() {
+        internal void openTestBook() {
             Book openBk = new Book();
             openBk.setOwnerId( ReaderMgr.getUserId() );
             openBk.setGoodsType(EmGoodsType.ONE_VOLUME);

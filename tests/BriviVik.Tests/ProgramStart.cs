@@ -29,7 +29,7 @@ namespace BriviVik.Tests
             dataDir = dataDir ?? TestUtil.NewTempDir("data");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataDir);
             // The program folder: the build copies the fonts next to the tests.
-            ConfigPath.m_defProcExePath = Path.GetDirectoryName(typeof(ProgramStart).Assembly.Location);
+            ConfigPath.m_defProcExePath = Path.GetDirectoryName(new Uri(typeof(ProgramStart).Assembly.CodeBase).LocalPath);
             ConfigPath.initPath();
             if (SQLManager.createDB())
             {

@@ -55,9 +55,8 @@ namespace BriviVik.Html.Rendering
             if (PrivateFonts == null)
             {
                 PrivateFonts = new PrivateFontCollection();
-                // Path.Combine: the native font loader under Mono takes no "\\" separator.
-                PrivateFonts.AddFontFile(System.IO.Path.Combine(ConfigPath.m_defProcExePath, "NanumGothic.ttf"));
-                PrivateFonts.AddFontFile(System.IO.Path.Combine(ConfigPath.m_defProcExePath, "NanumMyeongjo.ttf"));
+                PrivateFonts.AddFontFile(ConfigPath.m_defProcExePath + "\\NanumGothic.ttf");
+                PrivateFonts.AddFontFile(ConfigPath.m_defProcExePath + "\\NanumMyeongjo.ttf");
             }
         }
 

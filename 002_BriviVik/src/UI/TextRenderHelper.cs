@@ -88,16 +88,17 @@ namespace BriviVik.UI
             int i = 0;
             while (i < mText.Length)
             {
-                if (mText[i] == '\n')
+                if (mText[i] == '\n' || mText[i] == ' ')
                 {
                     i++;
                     continue;
                 }
 
-                // A run ends at a line break, a new line or a change of brush.
+                // A run ends at a blank, a line break, a new line or a change of brush, so every
+                // run starts at the x that init measured.
                 bool inWord = (i >= posS && i < posE);
                 int j = i + 1;
-                while (j < mText.Length && mText[j] != '\n' && mCharLine[j] == mCharLine[i] && (j >= posS && j < posE) == inWord)
+                while (j < mText.Length && mText[j] != '\n' && mText[j] != ' ' && mCharLine[j] == mCharLine[i] && (j >= posS && j < posE) == inWord)
                 {
                     j++;
                 }

@@ -172,8 +172,9 @@ namespace BriviVik.Viewer.ContextMenu
             // 
             // MemoContextMenu
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // No font scaling: the drop-down that hosts the menu takes its size before Mono
+            // would scale the rows to its larger default font, and would cut them off.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.Controls.Add(this.EditMemoPanel);
             this.Controls.Add(this.DelMemoPanel);

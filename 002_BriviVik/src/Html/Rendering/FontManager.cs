@@ -61,6 +61,16 @@ namespace BriviVik.Html.Rendering
         }
 
         /// <summary>
+        /// A bundled face. Mono's GDI+ measures but draws nothing with a private collection's
+        /// family, so there the same family is taken by name from the installed fonts.
+        /// </summary>
+        private FontFamily getPrivateFamily(int nIndex)
+        {
+            FontFamily family = PrivateFonts.Families[nIndex];
+            return Type.GetType("Mono.Runtime") != null ? new FontFamily(family.Name) : family;
+        }
+
+        /// <summary>
         /// The arguments don't affect the result, which is -1 while FontList is empty.
         /// </summary>
         public int getFontInfo(string strFF, float fFS, bool isFB)
@@ -141,11 +151,11 @@ namespace BriviVik.Html.Rendering
             else if (FontFaceType == ConfigValue.gPrefBook_ContentFormat_Custom_Myoungjo)
             {
                 // Requires init to have run, because PrivateFonts is null until then.
-                PreFont = new Font(PrivateFonts.Families[1], fFontSize, fontStyle, GraphicsUnit.Point);
+                PreFont = new Font(getPrivateFamily(1), fFontSize, fontStyle, GraphicsUnit.Point);
             }
             else if (FontFaceType == ConfigValue.gPrefBook_ContentFormat_Custom_Gothic)
             {
-                PreFont = new Font(PrivateFonts.Families[0], fFontSize, fontStyle, GraphicsUnit.Point);
+                PreFont = new Font(getPrivateFamily(0), fFontSize, fontStyle, GraphicsUnit.Point);
             }
             else
             {

@@ -54,5 +54,28 @@ namespace BriviVik.Tests
             Assert.Equal(0, pm.getPageInfo(0).StartParaIdx);
             Assert.Equal(41, pm.getPageInfo(pages - 1).EndParaIdx);
         }
+
+        [Fact]
+        public void BundledFacesDrawText()
+        {
+            ProgramStart.Start("fonts");
+            FontManager fm = FontManager.getInstance();
+            fm.init();
+            foreach (int face in new[] { Mgmt.ConfigValue.gPrefBook_ContentFormat_Custom_Myoungjo, Mgmt.ConfigValue.gPrefBook_ContentFormat_Custom_Gothic })
+            {
+                string ff = "";
+                using (var bmp = new Bitmap(200, 60))
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString("가나다 abc", fm.getFont(face, "", 15, ref ff, 1, false, false), Brushes.Black, 5, 5);
+                    bool inked = false;
+                    for (int x = 0; x < 200 && !inked; x++)
+                        for (int y = 0; y < 60 && !inked; y++)
+                            inked = bmp.GetPixel(x, y).R < 128;
+                    Assert.True(inked, "face " + face + " drew nothing");
+                }
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -176,6 +177,13 @@ namespace BriviVik.Tests
                 var view = find<EpubView>(viewer, "ViewerPanel");
                 int x = bk.getPref().getValueContentMargin() + 2;
                 int y = 26 + paraMgr.getPageInfo(0).getLineInfoList()[0].LineHeight / 2;
+                // The first line is painted in another colour than the page.
+                var img = (System.Drawing.Bitmap)typeof(EpubView).GetField("PageImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                Color bg = bk.getPref().getValueBgColor();
+                bool inked = false;
+                for (int px = x; px < img.Width - 5 && !inked; px++)
+                    inked = img.GetPixel(px, y).ToArgb() != bg.ToArgb();
+                Assert.True(inked, "no text drawn on the first line");
                 raise(view, "OnMouseDown", mouse(x, y));
                 raise(view, "OnMouseMove", mouse(view.Width - 5, y));
                 raise(view, "OnMouseUp", mouse(view.Width - 5, y));

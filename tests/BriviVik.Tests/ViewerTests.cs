@@ -45,6 +45,7 @@ namespace BriviVik.Tests
             try
             {
                 ReaderManager.getInstance().selectDB_ReaderUsedInfo(null);
+                ConfigPath.m_defProcExePath = Path.GetDirectoryName(new Uri(typeof(ProgramStart).Assembly.CodeBase).LocalPath);
                 FontManager.getInstance().init();
             }
             catch (Exception) { }

@@ -58,8 +58,9 @@ namespace BriviVik.Tests
         [Fact]
         public void BundledFacesDrawText()
         {
+            // A manager of its own: the shared one keeps whatever font folder it was first given.
             ProgramStart.Start("fonts");
-            FontManager fm = FontManager.getInstance();
+            FontManager fm = new FontManager();
             fm.init();
             foreach (int face in new[] { Mgmt.ConfigValue.gPrefBook_ContentFormat_Custom_Myoungjo, Mgmt.ConfigValue.gPrefBook_ContentFormat_Custom_Gothic })
             {

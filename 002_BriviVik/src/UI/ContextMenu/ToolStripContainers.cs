@@ -10,6 +10,7 @@ namespace BriviVik.UI.ContextMenu
     public class ToolStripContainers : ToolStripDropDown
     {
         private Control mContent;
+        private ToolStripControlHost mHost;
 
         public ToolStripContainers(Control content)
         {
@@ -18,6 +19,7 @@ namespace BriviVik.UI.ContextMenu
             this.Padding = Padding.Empty;
             this.AutoSize = false;
             ToolStripControlHost host = new ToolStripControlHost(content);
+            this.mHost = host;
             host.Margin = Padding.Empty;
             host.Padding = Padding.Empty;
             host.AutoSize = false;
@@ -29,6 +31,17 @@ namespace BriviVik.UI.ContextMenu
         public void Show(Control control)
         {
             this.Show(control, 0, control.Height);
+        }
+
+        /// <summary>
+        /// The content may have been scaled to the screen's font since it was handed in, so the
+        /// drop-down takes its size again each time it opens.
+        /// </summary>
+        protected override void OnOpening(System.ComponentModel.CancelEventArgs e)
+        {
+            this.mHost.Size = this.mContent.Size;
+            this.Size = this.mContent.Size;
+            base.OnOpening(e);
         }
 
         protected override void OnVisibleChanged(EventArgs e)

@@ -244,6 +244,8 @@ namespace StoreServer
                 return new Reply { Type = "application/epub+zip", Body = File.ReadAllBytes(BuildFile(code)) };
             if (path.StartsWith("/cover/") && page.EndsWith(".png") && File.Exists(Path.Combine(SourceFolder(code), "OEBPS", "cover.png")))
                 return new Reply { Type = "image/png", Body = File.ReadAllBytes(Path.Combine(SourceFolder(code), "OEBPS", "cover.png")) };
+            if (path.StartsWith("/app/") && page == "BriviVikSetup.exe")
+                return new Reply { Type = "application/octet-stream", Body = File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(typeof(Reply).Assembly.Location), page)) };
             if (page == "updateChkWindows.aspx")
                 return Json(JObject.Parse(File.ReadAllText(Path.Combine(DataDir, "version.json"), Encoding.UTF8)));
             if (page == "loginChk.aspx")

@@ -88,6 +88,7 @@ namespace BriviVik.Tests
                 Assert.Equal(new[] { "1001", "1002" }, pool.getBuyBookKeyList());
                 Assert.Equal(3, pool.BuyBookTotalSize);
                 Assert.True(File.Exists(pool.getBook("1001").BkThumbTempPath));
+                Assert.NotNull(pool.getBook("1001").loadCover());
 
                 rm.setBuyType(EmBuyType.Lending);
                 var rented = new SynchForm(true, 0, 0, 1024, 768);

@@ -467,7 +467,7 @@ namespace BriviVik.Mgmt.Books
                 {
                     // Image.FromFile keeps the file locked until the image is disposed. Call
                     // Dispose or recycleCover before the file is overwritten or deleted.
-                    m_bitmapCover = Image.FromFile(BkThumbPath);
+                    m_bitmapCover = Image.FromFile(BkThumbPath.Replace('\\', Path.DirectorySeparatorChar));
                     return m_bitmapCover;
                 }
                 catch (Exception e)
@@ -481,7 +481,7 @@ namespace BriviVik.Mgmt.Books
             {
                 try
                 {
-                    m_bitmapCover = Image.FromFile(BkThumbTempPath);
+                    m_bitmapCover = Image.FromFile(BkThumbTempPath.Replace('\\', Path.DirectorySeparatorChar));
                     return m_bitmapCover;
                 }
                 catch (Exception exc)
@@ -539,7 +539,7 @@ namespace BriviVik.Mgmt.Books
             {
                 try
                 {
-                    m_bitmapCover = Image.FromFile(BkThumbPath);
+                    m_bitmapCover = Image.FromFile(BkThumbPath.Replace('\\', Path.DirectorySeparatorChar));
                     return m_bitmapCover;
                 }
                 catch (Exception e)

@@ -55,7 +55,7 @@ namespace BriviVik.Viewer.Lists
             {
                 // The drawn image is read from BkThumbPath, not taken from m_bitmapCover, which
                 // only decides whether a cover exists.
-                Image image = Image.FromFile(m_BookItem.BkThumbPath);
+                Image image = Image.FromFile(m_BookItem.BkThumbPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
                 g.DrawImage(image, 25, 45, 158, 227);
 

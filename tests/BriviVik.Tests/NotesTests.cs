@@ -31,42 +31,6 @@ namespace BriviVik.Tests
             this.fx = fx;
         }
 
-        EpubViewerForm open(Book bk, bool isNew)
-        {
-            var bkPool = BookPool.getInstance();
-            var readerMgr = ReaderManager.getInstance();
-            if (isNew)
-            {
-                bk.setBookKey("n" + Guid.NewGuid().ToString("N").Substring(0, 8));
-                bk.setOwnerId(readerMgr.getUserId());
-                bk.setGoodsType(EmGoodsType.ONE_VOLUME);
-                bk.setTitle("노트 도서");
-                bk.setBookCode("02");
-                bk.setROKey("");
-                bk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Ready);
-                ImportBook.regMetaBookItem(null, bk, readerMgr.StorageType, Utility.getTimeByCurrent(), bkPool, readerMgr.getUserId());
-                bk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Done);
-                bkPool.updateDB_BookStatus(null, bk);
-                ImportBook.regMetaFileByTest(bk, fx.EpubPath, bkPool);
-                bkPool.updateDB_Pref_Book(null, bk);
-            }
-            bkPool.setSelectedBook(bk);
-            bk.IsOpendBook = true;
-            bkPool.selectDB_BookDatas(null, bk);
-            ImportBook.unzipFolder(fx.EpubPath, bk.getEpubFileSecurityLocation(), "", false);
-
-            var viewer = new EpubViewerForm(null, bk);
-            readerMgr.addViewerForm(viewer);
-            viewer.Show();
-            var sw = Stopwatch.StartNew();
-            while (get<bool>(viewer, "IsPaging") && sw.ElapsedMilliseconds < 60000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return viewer;
-        }
-
         /// <summary>The same book read back from the database, as the shelf opens it again.</summary>
         static Book reload(Book bk)
         {
@@ -108,7 +72,7 @@ namespace BriviVik.Tests
         public void HighlightAndMemo_OnAMouseSelection_AreStoredListedAndDrawnAfterReopening()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             Assert.Equal(ViewerFixture.Chapter1, selectFirstLine(viewer, bk, 0));
             call(viewer, "ContextBaseMenu_HighlightPanel_Click", null, EventArgs.Empty);
 
@@ -132,7 +96,7 @@ namespace BriviVik.Tests
             var again = new Book();
             again.setBookKey(bk.getBookKey());
             again.setOwnerId(bk.getOwnerId());
-            viewer = open(again, false);
+            viewer = fx.Open(again, false);
             try
             {
                 NoteAnnotation highlight = again.getNoteList().Single(n => n.NoteType == AnnotationType.Highlight);
@@ -155,7 +119,7 @@ namespace BriviVik.Tests
         public void BookmarkCorner_AddsAndRemovesABookmarkOnThePage()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             try
             {
                 viewer.movePage(2);
@@ -179,7 +143,7 @@ namespace BriviVik.Tests
         public void TrashIconInTheList_DeletesTheNoteAndItsChapterHeading()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             try
             {
                 call(viewer, "BkPanel_Left_Click", null, EventArgs.Empty);
@@ -204,7 +168,7 @@ namespace BriviVik.Tests
         public void BookSearch_ListsEveryHitWithItsPage_AndAClickShowsThatPage()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             try
             {
                 // "문장" is once in chapter 1 and once in each of the long chapter's 150 paragraphs.

@@ -67,6 +67,38 @@ namespace BriviVik.Tests
             TestEpub.Write(EpubPath, "시험 도서", "h1 { text-align: center; font-weight: bold; }\n.red { color: #ff0000; }\n", bodies);
         }
 
+        /// <summary>Registers the book when it is new, opens it, and waits for the first layout run.</summary>
+        public EpubViewerForm Open(Book bk, bool isNew)
+        {
+            var bkPool = BookPool.getInstance();
+            var readerMgr = ReaderManager.getInstance();
+            if (isNew)
+            {
+                bk.setBookKey("v" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                bk.setOwnerId(readerMgr.getUserId());
+                bk.setGoodsType(EmGoodsType.ONE_VOLUME);
+                bk.setTitle("테스트용 도서");
+                bk.setBookCode("01");
+                bk.setROKey("");
+                bk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Ready);
+                ImportBook.regMetaBookItem(null, bk, readerMgr.StorageType, Utility.getTimeByCurrent(), bkPool, readerMgr.getUserId());
+                bk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Done);
+                bkPool.updateDB_BookStatus(null, bk);
+                ImportBook.regMetaFileByTest(bk, EpubPath, bkPool);
+                bkPool.updateDB_Pref_Book(null, bk);
+            }
+            bkPool.setSelectedBook(bk);
+            bk.IsOpendBook = true;
+            bkPool.selectDB_BookDatas(null, bk);
+            ImportBook.unzipFolder(EpubPath, bk.getEpubFileSecurityLocation(), "", false);
+
+            var viewer = new EpubViewerForm(null, bk);
+            readerMgr.addViewerForm(viewer);
+            viewer.Show();
+            ViewerTests.waitPaged(viewer);
+            return viewer;
+        }
+
         public void Dispose()
         {
             ConfigValue.setServiceAppType(prevType);
@@ -93,44 +125,12 @@ namespace BriviVik.Tests
             this.fx = fx;
         }
 
-        /// <summary>Registers the book when it is new, opens it, and waits for the first layout run.</summary>
-        EpubViewerForm open(Book bk, bool isNew)
-        {
-            var bkPool = BookPool.getInstance();
-            var readerMgr = ReaderManager.getInstance();
-            if (isNew)
-            {
-                bk.setBookKey("v" + Guid.NewGuid().ToString("N").Substring(0, 8));
-                bk.setOwnerId(readerMgr.getUserId());
-                bk.setGoodsType(EmGoodsType.ONE_VOLUME);
-                bk.setTitle("테스트용 도서");
-                bk.setBookCode("01");
-                bk.setROKey("");
-                bk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Ready);
-                ImportBook.regMetaBookItem(null, bk, readerMgr.StorageType, Utility.getTimeByCurrent(), bkPool, readerMgr.getUserId());
-                bk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Done);
-                bkPool.updateDB_BookStatus(null, bk);
-                ImportBook.regMetaFileByTest(bk, fx.EpubPath, bkPool);
-                bkPool.updateDB_Pref_Book(null, bk);
-            }
-            bkPool.setSelectedBook(bk);
-            bk.IsOpendBook = true;
-            bkPool.selectDB_BookDatas(null, bk);
-            ImportBook.unzipFolder(fx.EpubPath, bk.getEpubFileSecurityLocation(), "", false);
-
-            var viewer = new EpubViewerForm(null, bk);
-            readerMgr.addViewerForm(viewer);
-            viewer.Show();
-            waitPaged(viewer);
-            return viewer;
-        }
-
         static object field(EpubViewerForm f, string name)
         {
             return typeof(EpubViewerForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         }
 
-        static void waitPaged(EpubViewerForm f)
+        internal static void waitPaged(EpubViewerForm f)
         {
             var sw = Stopwatch.StartNew();
             do
@@ -166,7 +166,7 @@ namespace BriviVik.Tests
         public void Open_LaysOutChaptersIntoPages_AndDrawsTheFirstChapter()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             try
             {
                 var paraMgr = ParaManager.getInstance();
@@ -199,7 +199,7 @@ namespace BriviVik.Tests
         [Fact]
         public void NextPrevious_ClickZonesKeysAndSlider_MoveThePage()
         {
-            var viewer = open(new Book(), true);
+            var viewer = fx.Open(new Book(), true);
             try
             {
                 var view = find<EpubView>(viewer, "ViewerPanel");
@@ -230,7 +230,7 @@ namespace BriviVik.Tests
         public void TocEntry_MovesToItsChapterPage()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             try
             {
                 var toc = new BriviVik.Viewer.Toc.TocForm(viewer, bk, 0, 0, 1024, 768);
@@ -251,7 +251,7 @@ namespace BriviVik.Tests
         public void LargerFont_GivesMorePages_AndKeepsTheReadingPosition()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             try
             {
                 var paraMgr = ParaManager.getInstance();
@@ -282,7 +282,7 @@ namespace BriviVik.Tests
         public void ReadingPosition_IsRestoredAfterReopening()
         {
             var bk = new Book();
-            var viewer = open(bk, true);
+            var viewer = fx.Open(bk, true);
             viewer.movePage(3);
             viewer.Close();
 
@@ -290,7 +290,7 @@ namespace BriviVik.Tests
             var bkAgain = new Book();
             bkAgain.setBookKey(bk.getBookKey());
             bkAgain.setOwnerId(bk.getOwnerId());
-            viewer = open(bkAgain, false);
+            viewer = fx.Open(bkAgain, false);
             try
             {
                 Assert.Equal(3, curPage(viewer));

@@ -376,7 +376,7 @@ namespace BriviVik
                 }
                 else
                 {
-                    pwd = Calrorex.Decrypt(axBk.ROKey, "FREE_RIGHTS_KEY_PLACEHOLDER");
+                    pwd = Calrorex.Decrypt(axBk.ROKey, "romanFreeXXXXXXXXXXXXXXXXXXXXXXX");
                 }
             }
             else if (ConfigValue.getServiceAppType() == EmServiceAppType.ByInternalTest)

@@ -327,12 +327,15 @@ namespace StoreServer
             };
         }
 
-        // One purchased book. With an OTP (the web store's "open in the PC reader" link) the OTP
-        // must have been issued for this user and book; it is used up by the answer.
+        // One purchased book; a rental past its end date (to 23:59 of that day) counts as not
+        // bought. With an OTP (the web store's "open in the PC reader" link) the OTP must have
+        // been issued for this user and book; it is used up by the answer.
         static JObject OneBook(string id, string bookCode, string otp)
         {
             JObject b = Books().FirstOrDefault(x => (string)x["bookCode"] == bookCode);
             Purchase p = b == null ? null : Purchases(id).FirstOrDefault(x => x.BookNo == (string)b["bookNo"]);
+            if (p != null && p.RentalUntil != "" && DateTime.ParseExact(p.RentalUntil, "yyyy-MM-dd", null).AddDays(1) <= DateTime.Now)
+                p = null;
             if (p != null && otp != null)
             {
                 string otpPath = Path.Combine(StateDir, "otps.txt");

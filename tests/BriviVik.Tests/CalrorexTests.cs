@@ -31,9 +31,11 @@ namespace BriviVik.Tests
         public void RequestParametersEncryptWithPlusWrittenAsRoman()
         {
             string key = Calrorex.getRightsKey("", EmBookFileType.EPUB, "u");
-            string cipher = Calrorex.Encrypt("가나다 ID?&=", key);
+            // This plain text's Base64 cipher text holds a "+".
+            string cipher = Calrorex.Encrypt("가나다 ID?&=0", key);
             Assert.DoesNotContain("+", cipher);
-            Assert.Equal("가나다 ID?&=", Calrorex.Decrypt(cipher.Replace("roman", "+"), key));
+            Assert.Contains("roman", cipher);
+            Assert.Equal("가나다 ID?&=0", Calrorex.Decrypt(cipher.Replace("roman", "+"), key));
         }
     }
 }

@@ -60,8 +60,11 @@ namespace BriviVik.Tests
         public void StartClearsOnlyItsOwnReadFolder()
         {
             // The read folder is emptied at every start; a folder beside the data root stays.
-            string beside = TestUtil.NewTempDir("beside");
-            ProgramStart.Start("u2");
+            // Both sit in a temporary folder of their own, so a fault deletes nothing else.
+            string root = Path.Combine(TestUtil.NewTempDir("dbroot"), "a");
+            string beside = Path.Combine(root, "beside");
+            Directory.CreateDirectory(beside);
+            ProgramStart.Start("u2", Path.Combine(root, "data"));
             Assert.True(Directory.Exists(beside));
         }
     }

@@ -6,6 +6,7 @@ using BriviVik.Login;
 using BriviVik.Mgmt;
 using BriviVik.Mgmt.Books;
 using BriviVik.Shelf;
+using BriviVik.Viewer;
 using Xunit;
 using static BriviVik.Tests.ShelfTestEnv;
 
@@ -100,6 +101,63 @@ namespace BriviVik.Tests
         }
 
         [Fact]
+        public void PrevFromTheLastBlockOfTheBuyListShowsThePageBeforeIt()
+        {
+            for (int i = 2001; i <= 2011; i++)
+                store.Record("buy", "--user", "lister", "--book", "NX" + i);
+            SignIn("lister");
+            int perPage = ConfigValue.gCallBuyListSizePerPage;
+            ConfigValue.gCallBuyListSizePerPage = 1;
+            try
+            {
+                RunUi(() =>
+                {
+                    var form = new ShelfForm();
+                    form.Show();
+                    Call(form, "BuyListTabBtn_Click", null, EventArgs.Empty);
+                    Call(form, "Navigation_MouseClick", Get<object>(form, "PageOrderLastBtn"), null);
+                    Assert.Equal(11, Get<int>(form, "m_nCurrPageNaviIndex"));
+                    var last = ShownKeys(form);
+
+                    Call(form, "Navigation_MouseClick", Get<object>(form, "PageOrderPrevBtn"), null);
+                    Assert.Equal(10, Get<int>(form, "m_nCurrPageNaviIndex"));
+                    Assert.Single(ShownKeys(form));
+                    Assert.NotEqual(last, ShownKeys(form));
+                    form.Close();
+                });
+            }
+            finally
+            {
+                ConfigValue.gCallBuyListSizePerPage = perPage;
+            }
+        }
+
+        [Fact]
+        public void BuyListTabOpensOnAllBuyTypesAndAnExpiredRentalIsListedButNotDownloaded()
+        {
+            store.Record("buy", "--user", "renter", "--book", "NS0001");
+            store.Record("buy", "--user", "renter", "--book", "NS0002", "--rental-until", "2020-01-01");
+            SignIn("renter");
+            RunUi(() =>
+            {
+                var form = new ShelfForm();
+                form.Show();
+                Call(form, "BuyListTabBtn_Click", null, EventArgs.Empty);
+                Call(form, "BuylistBuytypeBtn_Lending_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "1002" }, ShownKeys(form));
+                BookView view = Get<BookViewLatPanel>(form, "BookViewLat").Controls.OfType<BookView>().First();
+                Call(form, "onBookItemView_MouseClick", view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.NotEqual(EmBookStatus.Book_File_Reged, view.Bk.getBookStatus());
+
+                // Another tab and back: the list shows every buy type again, as its menu says.
+                Call(form, "ShelfTabBtn_Click", null, EventArgs.Empty);
+                Call(form, "BuyListTabBtn_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "1001", "1002" }, ShownKeys(form).OrderBy(k => k));
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void DownloadsRegistersAndOpensABoughtBookThatIsStillThereAfterAReload()
         {
             store.Record("buy", "--user", "reader3", "--book", "NS0002");
@@ -118,7 +176,14 @@ namespace BriviVik.Tests
                 ReaderManager rm = ReaderManager.getInstance();
                 Assert.Equal(1, rm.getViewerFormSize());
                 Assert.True(File.Exists(Path.Combine(view.Bk.getEpubFileSecurityLocation(), "mimetype")));
-                Form viewer = rm.mViewerFormList[0];
+                var viewer = (EpubViewerForm)rm.mViewerFormList[0];
+                ViewerTests.waitPaged(viewer);
+
+                // The first page turn of a book never read before tells the store it was opened.
+                Func<int> logged = () => store.StateLines("openlog.txt").Count(l => l.EndsWith("\treader3\t1002"));
+                Assert.Equal(0, logged());
+                viewer.movePage(1);
+                Assert.Equal(1, logged());
                 rm.removeViewerForm(viewer);
                 viewer.Close();
                 form.Close();

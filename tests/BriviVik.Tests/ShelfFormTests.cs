@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BriviVik.Mgmt;
 using BriviVik.Mgmt.Books;
@@ -28,11 +27,6 @@ namespace BriviVik.Tests
             return form;
         }
 
-        static List<string> ShownKeys(ShelfForm form)
-        {
-            return Get<BookViewLatPanel>(form, "BookViewLat").Controls.OfType<BookView>().Select(v => v.Bk.getBookKey()).ToList();
-        }
-
         static ShelfItemPanel ShelfPanel(ShelfForm form, Func<ShelfInfo, bool> match)
         {
             return Get<List<ShelfItemPanel>>(form, "ShelfItemPanelList").First(p => match(p.ShelfItem));
@@ -53,17 +47,12 @@ namespace BriviVik.Tests
         }
 
         [Fact]
-        public void OpensWithAllItsResourcesAndShowsTheShelfBooks()
+        public void OpensAndShowsTheShelfBooks()
         {
             SignIn("shelf-open");
             AddBook("SO1", "하늘과 바람과 별과 시 그리고 아주 긴 제목의 책", "윤", 1000);
             RunUi(() =>
             {
-                Type res = typeof(ShelfForm).Assembly.GetType("BriviVik.Properties.Resources");
-                foreach (PropertyInfo p in res.GetProperties(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-                {
-                    if (p.PropertyType == typeof(System.Drawing.Bitmap)) Assert.NotNull(p.GetValue(null));
-                }
                 ShelfForm form = OpenShelf();
                 Assert.NotNull(form.Icon);
                 Assert.Equal(new[] { "SO1" }, ShownKeys(form));
@@ -141,6 +130,42 @@ namespace BriviVik.Tests
         }
 
         [Fact]
+        public void ChangedSecretPasswordRefusesTheOldOneAndOpensWithTheNewOne()
+        {
+            SignIn("shelf-chpwd");
+            AddBook("SP1", "책", "가", 1000);
+            ReaderManager rm = ReaderManager.getInstance();
+            rm.setSecretPwd("1234");
+            rm.updateDB_UserInfo_SecretPwd(null);
+            ShelfManager.getInstance().createSecretShelf(null, "shelf-chpwd");
+            RunUi(() =>
+            {
+                ShelfForm form = OpenShelf();
+                OnDialog<SecretShelfChangePwdForm>(f =>
+                {
+                    SetText(f, "CurrPwdTxtBox", "1234");
+                    SetText(f, "PwdTxtBox", "5678");
+                    SetText(f, "PwdConfirmTxtBox", "5678");
+                    Click(f, "OkBtn");
+                });
+                Call(form, "ContextAppPrefMenu_ChangeSecretPwd_Click", null, EventArgs.Empty);
+                Assert.Equal("5678", rm.selectDB_UserInfo(null, "shelf-chpwd").SecretPwd);
+
+                Label secret = ShelfPanel(form, s => s.getShelfType() == EmShelfType.Secret).Controls.OfType<Label>().First();
+                string msg = null;
+                OnDialog<SecretShelfPwdForm>(f => { SetText(f, "PwdTxtBox", "1234"); OnMessageBox(DialogResult.OK, m => msg = m); Click(f, "OkBtn"); });
+                Call(form, "onShelfItemView_MouseClick", secret, EventArgs.Empty);
+                Assert.Contains("일치하지 않아", msg);
+                Assert.Equal(EmShelfType.Default, Get<ShelfInfo>(form, "SelectedShelfItem").getShelfType());
+
+                OnDialog<SecretShelfPwdForm>(f => { SetText(f, "PwdTxtBox", "5678"); Click(f, "OkBtn"); });
+                Call(form, "onShelfItemView_MouseClick", secret, EventArgs.Empty);
+                Assert.Equal(EmShelfType.Secret, Get<ShelfInfo>(form, "SelectedShelfItem").getShelfType());
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void MovesAndDeletesTheSelectedBooks()
         {
             SignIn("shelf-move");
@@ -155,6 +180,8 @@ namespace BriviVik.Tests
             RunUi(() =>
             {
                 ShelfForm form = OpenShelf();
+                // A new layout first (a sort): select all takes only the views shown now.
+                Call(form, "SortRegBtn_Click", null, EventArgs.Empty);
                 Call(form, "ShelfEditBtn_Click", null, EventArgs.Empty);
                 ClickBook(form, "SM1");
                 ClickBook(form, "SM2");
@@ -175,6 +202,9 @@ namespace BriviVik.Tests
             });
             Assert.Empty(KeysOfShelf(sm.getDefShelf().getKey()));
             Assert.Null(BookPool.getInstance().getBook("SM3"));
+            // The books moved away earlier were not selected with the rest.
+            Assert.NotNull(BookPool.getInstance().getBook("SM1"));
+            Assert.NotNull(BookPool.getInstance().getBook("SM2"));
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,6 +42,12 @@ namespace BriviVik.Tests
             bk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Done);
             pool.updateDB_BookStatus(null, bk);
             return bk;
+        }
+
+        /// <summary>The keys of the books the window shows, in their order.</summary>
+        public static List<string> ShownKeys(ShelfForm form)
+        {
+            return Get<BookViewLatPanel>(form, "BookViewLat").Controls.OfType<BookView>().Select(v => v.Bk.getBookKey()).ToList();
         }
 
         /// <summary>Runs on a thread of its own, as a UI thread, and rethrows what it threw.</summary>

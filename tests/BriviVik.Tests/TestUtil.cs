@@ -13,9 +13,13 @@ namespace BriviVik.Tests
     /// </summary>
     public static class TestUtil
     {
+        /// <summary>
+        /// A new folder, inside one folder for all tests: a path fault that deletes the parent of
+        /// a data folder deletes nothing outside the tests' own.
+        /// </summary>
         public static string NewTempDir(string name)
         {
-            string dir = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "brivivik-tests", name + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }

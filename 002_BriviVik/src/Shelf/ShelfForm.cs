@@ -970,13 +970,13 @@ namespace BriviVik.Shelf {
             startBtnPosX = startBtnPosX + this.PageOrderFirstBtn.Width;
             startBtnPosX += 5;
 
-            // Prev is disabled only in the first block. Otherwise it carries the first page of the
-            // current block.
+            // Prev is disabled only in the first block. Otherwise it carries the last page of the
+            // block before.
             if ( nStartPageIdx == 1 ) {
                 this.PageOrderPrevBtn.setPageOrderIdx(0);
                 this.PageOrderPrevBtn.Cursor = System.Windows.Forms.Cursors.Arrow;
             } else {
-                this.PageOrderPrevBtn.setPageOrderIdx(nStartPageIdx);
+                this.PageOrderPrevBtn.setPageOrderIdx(nStartPageIdx - 1);
                 this.PageOrderPrevBtn.Cursor = System.Windows.Forms.Cursors.Hand;
             }
             this.PageOrderPrevBtn.Location = new System.Drawing.Point(startBtnPosX, startBtnPosY);
@@ -1863,6 +1863,7 @@ namespace BriviVik.Shelf {
                 SubMenuPanel_BuyList.Show();
                 SubMenuPanel_PubInfo.Hide();
 
+                ReaderMgr.setBuyType( EmBuyType.All );
                 this.changeBuyTypeMenu_Buylist(EmBuyType.All);
 
                 this.BuylistNormalModeMenuLat.Location = new Point(SubMenuPanel_BuyList.Width - 417, 14);

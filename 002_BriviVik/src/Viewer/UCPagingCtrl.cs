@@ -24,11 +24,6 @@ namespace BriviVik.Viewer
         /// </summary>
         public int MaxSleepTime = 100;
 
-        /// <summary>
-        /// False when the layout run ended with an exception.
-        /// </summary>
-        public bool mIsResult = false;
-
         private UCPagingProcess PagingProcess;
         private ProgressBar Bar;
         private Label MsgLabel;
@@ -85,12 +80,10 @@ namespace BriviVik.Viewer
                         this.JobEvent(this, new JobEventEventArgs(this.PagingProcess.mJobDone * 100 / this.PagingProcess.mJobTotal));
                     }
                 });
-                this.mIsResult = true;
             }
             catch (Exception e)
             {
                 Console.WriteLine("paging failed : " + e);
-                this.mIsResult = false;
             }
 
             if (this.JobCompleted != null)

@@ -14,7 +14,6 @@ namespace BriviVik.Mgmt.ImportExport
     {
         public string mUrl = "";
         public string mLocalFilePath = "";
-        public string mBookKey = "";
 
         public bool mIsDownloadDone = false;
         public EM_ResultCode mResultCode = EM_ResultCode.RC_InitCode;
@@ -23,7 +22,6 @@ namespace BriviVik.Mgmt.ImportExport
         {
             this.mUrl = url;
             this.mLocalFilePath = localFilePath;
-            this.mBookKey = bookKey;
         }
 
         /// <summary>

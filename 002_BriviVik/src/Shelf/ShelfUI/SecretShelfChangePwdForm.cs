@@ -9,8 +9,6 @@ namespace BriviVik.Shelf.ShelfUI
     /// </summary>
     public class SecretShelfChangePwdForm : ShelfPopupForm
     {
-        public string SecretShelfPwd = "";
-
         private TextBox CurrPwdTxtBox;
         private TextBox PwdTxtBox;
         private TextBox PwdConfirmTxtBox;
@@ -39,7 +37,6 @@ namespace BriviVik.Shelf.ShelfUI
                 return false;
             }
 
-            SecretShelfPwd = pwd;
             readerMgr.setSecretPwd(pwd);
             readerMgr.updateDB_UserInfo_SecretPwd(null);
             return true;

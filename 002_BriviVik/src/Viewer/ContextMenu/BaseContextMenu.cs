@@ -34,11 +34,6 @@ namespace BriviVik.Viewer.ContextMenu
         public System.Windows.Forms.Panel SearchOnDicImgPanel;
         public System.Windows.Forms.Label SearchOnDicLabel;
 
-        public BaseContextMenu()
-        {
-            InitializeComponent();
-        }
-
         public BaseContextMenu(EpubViewerForm form)
         {
             InitializeComponent();

@@ -27,11 +27,6 @@ namespace BriviVik.Viewer.ContextMenu
         public System.Windows.Forms.Panel DelHighlightImgPanel;
         public System.Windows.Forms.Label DelHighlightLabel;
 
-        public HighlightContextMenu()
-        {
-            InitializeComponent();
-        }
-
         public HighlightContextMenu(EpubViewerForm form)
         {
             InitializeComponent();

@@ -30,11 +30,6 @@ namespace BriviVik.Viewer.ContextMenu
         public NoteColorPanel MemoColorPanel;
         public System.Windows.Forms.Label MemoLabel;
 
-        public MemoContextMenu()
-        {
-            InitializeComponent();
-        }
-
         public MemoContextMenu(EpubViewerForm form)
         {
             InitializeComponent();

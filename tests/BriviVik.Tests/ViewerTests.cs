@@ -197,6 +197,33 @@ namespace BriviVik.Tests
         }
 
         [Fact]
+        public void DevelopmentWindow_OpensTestEpubFromTheProgramFolderInTheViewer()
+        {
+            string exeDir = ConfigPath.m_defProcExePath;
+            ConfigPath.m_defProcExePath = Path.GetDirectoryName(fx.EpubPath);
+            ShelfTestEnv.SignIn("developer");
+            var dev = new BriviVik.Test.TestForm();
+            try
+            {
+                dev.Show();
+                find<Button>(dev, "ShelfBtn").PerformClick();
+                find<Button>(dev, "OpenBtn").PerformClick();
+                var viewer = (EpubViewerForm)ReaderManager.getInstance().mViewerFormList[0];
+                waitPaged(viewer);
+                Assert.Equal("00", BookPool.getInstance().getSelectedBook().getBookKey());
+                Assert.Equal(3, BookPool.getInstance().getSelectedBook().getNcxTocList().Count);
+                Assert.True(ParaManager.getInstance().getRenderPageTotalSize() >= 6);
+                viewer.Close();
+            }
+            finally
+            {
+                ShelfTestEnv.Get<ShelfForm>(dev, "mShelfForm")?.Close();
+                dev.Close();
+                ConfigPath.m_defProcExePath = exeDir;
+            }
+        }
+
+        [Fact]
         public void NextPrevious_ClickZonesKeysAndSlider_MoveThePage()
         {
             var viewer = fx.Open(new Book(), true);

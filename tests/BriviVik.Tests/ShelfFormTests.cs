@@ -38,6 +38,16 @@ namespace BriviVik.Tests
             Call(form, "onBookItemView_MouseClick", view, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
+        /// <summary>Clicks the secret shelf and enters pwd; returns the message box's text, if one showed.</summary>
+        static string OpenSecretShelf(ShelfForm form, string pwd)
+        {
+            Label secret = ShelfPanel(form, s => s.getShelfType() == EmShelfType.Secret).Controls.OfType<Label>().First();
+            string msg = null;
+            OnDialog<SecretShelfPwdForm>(f => { SetText(f, "PwdTxtBox", pwd); OnMessageBox(DialogResult.OK, m => msg = m); Click(f, "OkBtn"); });
+            Call(form, "onShelfItemView_MouseClick", secret, EventArgs.Empty);
+            return msg;
+        }
+
         static List<string> KeysOfShelf(int shelfKey)
         {
             var keys = new List<string>();
@@ -114,16 +124,11 @@ namespace BriviVik.Tests
                 Assert.Equal(new[] { "SS2" }, ShownKeys(form));
                 Call(form, "ShelfEditBtn_Click", null, EventArgs.Empty);
 
-                Label secret = ShelfPanel(form, s => s.getShelfType() == EmShelfType.Secret).Controls.OfType<Label>().First();
-                string msg = null;
-                OnDialog<SecretShelfPwdForm>(f => { SetText(f, "PwdTxtBox", "0000"); OnMessageBox(DialogResult.OK, m => msg = m); Click(f, "OkBtn"); });
-                Call(form, "onShelfItemView_MouseClick", secret, EventArgs.Empty);
-                Assert.Contains("일치하지 않아", msg);
+                Assert.Contains("일치하지 않아", OpenSecretShelf(form, "0000"));
                 Assert.Equal(new[] { "SS2" }, ShownKeys(form));
                 Assert.Equal(EmShelfType.Default, Get<ShelfInfo>(form, "SelectedShelfItem").getShelfType());
 
-                OnDialog<SecretShelfPwdForm>(f => { SetText(f, "PwdTxtBox", "1234"); Click(f, "OkBtn"); });
-                Call(form, "onShelfItemView_MouseClick", secret, EventArgs.Empty);
+                Assert.Null(OpenSecretShelf(form, "1234"));
                 Assert.Equal(new[] { "SS1" }, ShownKeys(form));
                 form.Close();
             });
@@ -151,15 +156,9 @@ namespace BriviVik.Tests
                 Call(form, "ContextAppPrefMenu_ChangeSecretPwd_Click", null, EventArgs.Empty);
                 Assert.Equal("5678", rm.selectDB_UserInfo(null, "shelf-chpwd").SecretPwd);
 
-                Label secret = ShelfPanel(form, s => s.getShelfType() == EmShelfType.Secret).Controls.OfType<Label>().First();
-                string msg = null;
-                OnDialog<SecretShelfPwdForm>(f => { SetText(f, "PwdTxtBox", "1234"); OnMessageBox(DialogResult.OK, m => msg = m); Click(f, "OkBtn"); });
-                Call(form, "onShelfItemView_MouseClick", secret, EventArgs.Empty);
-                Assert.Contains("일치하지 않아", msg);
+                Assert.Contains("일치하지 않아", OpenSecretShelf(form, "1234"));
                 Assert.Equal(EmShelfType.Default, Get<ShelfInfo>(form, "SelectedShelfItem").getShelfType());
-
-                OnDialog<SecretShelfPwdForm>(f => { SetText(f, "PwdTxtBox", "5678"); Click(f, "OkBtn"); });
-                Call(form, "onShelfItemView_MouseClick", secret, EventArgs.Empty);
+                Assert.Null(OpenSecretShelf(form, "5678"));
                 Assert.Equal(EmShelfType.Secret, Get<ShelfInfo>(form, "SelectedShelfItem").getShelfType());
                 form.Close();
             });

@@ -35,6 +35,7 @@ namespace VelbeNia
             //대용량 Memory 사용시 GC가 해제 안해주는 것은 문제이다.
             if (m_hEPubFile != null)
             {
+                m_hEPubFile.close();
                 m_hEPubFile = null;
             }
 
@@ -111,6 +112,7 @@ namespace VelbeNia
             //대용량 Memory 사용시 GC가 해제 안해주는 것은 문제이다.
             if (m_hEPubFile != null)
             {
+                m_hEPubFile.close();
                 m_hEPubFile = null;
             }
 
@@ -182,6 +184,7 @@ namespace VelbeNia
             //대용량 Memory 사용시 GC가 해제 안해주는 것은 문제이다.
             if (m_hEPubFile != null)
             {
+                m_hEPubFile.close();
                 m_hEPubFile = null;
             }
 

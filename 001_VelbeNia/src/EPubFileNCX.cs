@@ -33,13 +33,19 @@ namespace VelbeNia
             {
                 string sLogParam = ex.ToString();
                 // Writes the load error to a fixed file; if that file cannot be opened, the
-                // exception escapes this method.
-                FileStream fs = new FileStream(@"C:\barobooklog.log", FileMode.Append, FileAccess.Write);
-                StreamWriter sw = new StreamWriter(fs, Encoding.UTF8);
-                sw.WriteLine(sLogParam);
-                sw.Flush();
-                sw.Close();
-                fs.Close();
+                // error is not logged.
+                try
+                {
+                    FileStream fs = new FileStream(@"C:\barobooklog.log", FileMode.Append, FileAccess.Write);
+                    StreamWriter sw = new StreamWriter(fs, Encoding.UTF8);
+                    sw.WriteLine(sLogParam);
+                    sw.Flush();
+                    sw.Close();
+                    fs.Close();
+                }
+                catch (Exception)
+                {
+                }
 
                 return 101;
             }
@@ -332,7 +338,7 @@ namespace VelbeNia
                             else if (navLabelOrContentOrNavPoint.Name.Equals("navPoint"))
                             {
                                 // Nested navPoints go to parseChildBookChap, which handles one
-                                // node and recurses no further.
+                                // node and the navPoints nested inside it.
                                 parseChildBookChap(navLabelOrContentOrNavPoint, newBookChap);
                             }
                         }
@@ -346,8 +352,7 @@ namespace VelbeNia
         }
 
         /// <summary>
-        /// Builds one child chapter; navPoints nested inside it are not read, so the tree is at
-        /// most two levels deep below navMap.
+        /// Builds one child chapter; navPoints nested inside it are read recursively.
         /// </summary>
         private void parseChildBookChap(XmlNode navMapChildNode, EBookChapter parentBookChap)
         {
@@ -410,6 +415,10 @@ namespace VelbeNia
                                 {
                                 }
                             }
+                        }
+                        else if (navLabelOrContentOrNavPoint.Name.Equals("navPoint"))
+                        {
+                            parseChildBookChap(navLabelOrContentOrNavPoint, newBookChap);
                         }
                     }
                 }

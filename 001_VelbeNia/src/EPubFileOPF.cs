@@ -374,8 +374,8 @@ namespace VelbeNia
 		}
 		
 		/// <summary>
-		/// Newer-format metadata reader; apart from marking the version as "3" it reads the same
-		/// fields in the same way as the older one.
+		/// Newer-format metadata reader; apart from marking the version as "3" and not letting meta
+		/// content replace an existing date, it reads the same fields in the same way as the older one.
 		/// </summary>
 		private void parseMetaData_V3( XmlNode metadataChildNode, EPubInfo books, string strUniqueIdentifier )
 		{
@@ -435,7 +435,7 @@ namespace VelbeNia
 				else if( strNodeName.Equals("meta") )
 				{
 					XmlNode childNode = node.FirstChild;
-					if( childNode != null )
+					if( childNode != null && String.IsNullOrEmpty( bookInfo.m_strDate ) )
 						bookInfo.m_strDate = childNode.Value;
 
 					XmlAttributeCollection xnDateAttrCol = node.Attributes;

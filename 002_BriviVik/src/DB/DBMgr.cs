@@ -332,15 +332,15 @@ namespace BriviVik.DB
                     sqlCmd.CommandText = strSql;
                     sqlCmd.ExecuteNonQuery();
 
-                    strSql = "DELETE FROM tbl_Books_Bookmark Where BkKey in (" + strKeyParams + ")";
+                    strSql = "DELETE FROM tbl_Book_Bookmark Where BookKey in (" + strKeyParams + ")";
                     sqlCmd.CommandText = strSql;
                     sqlCmd.ExecuteNonQuery();
 
-                    strSql = "DELETE FROM tbl_Books_Highlight Where BkKey in (" + strKeyParams + ")";
+                    strSql = "DELETE FROM tbl_Book_Highlight Where BookKey in (" + strKeyParams + ")";
                     sqlCmd.CommandText = strSql;
                     sqlCmd.ExecuteNonQuery();
 
-                    strSql = "DELETE FROM tbl_Books_Memo Where BkKey in (" + strKeyParams + ")";
+                    strSql = "DELETE FROM tbl_Book_Memo Where BookKey in (" + strKeyParams + ")";
                     sqlCmd.CommandText = strSql;
                     sqlCmd.ExecuteNonQuery();
                 }
@@ -1002,7 +1002,7 @@ namespace BriviVik.DB
         {
             string strSql = "SELECT ContentFormat, FontFace, FontSize, ContentGravity, LineSpace";
             strSql += ", ContentMargin, PageTemplate,BgColor, FontColor, NightMode";
-            strSql += ", ScreenNumber, IsSinglePage, ScreenStartX, ScreenStartY, ScreenSizeW, ScreenSizeW";
+            strSql += ", ScreenNumber, IsSinglePage, ScreenStartX, ScreenStartY, ScreenSizeW, ScreenSizeH";
             strSql += " FROM tbl_Books_Pref_Contents where pref_index=1;";
             
             try

@@ -60,8 +60,8 @@ namespace BriviVik.Html.Core
 
         #region Methods - Anchor
         /// <summary>
-        /// Returns the position of an anchor that is already stored. For a new anchor it appends it
-        /// and returns the list count after the append (for example 3 for the third anchor).
+        /// Returns the anchor's position counted from 1 (for example 3 for the third anchor),
+        /// appending it first when it is new.
         /// </summary>
         public int addAnchor(string strNewAnchor)
         {
@@ -76,7 +76,7 @@ namespace BriviVik.Html.Core
             {
                 if (strNewAnchor.Equals(this.AnchorList[nRet]))
                 {
-                    return nRet;
+                    return nRet + 1;
                 }
             }
 

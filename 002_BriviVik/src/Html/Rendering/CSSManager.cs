@@ -61,7 +61,7 @@ namespace BriviVik.Html.Rendering
                 strSize = strSize.Replace(" ", "");
                 try
                 {
-                    float fFontSize = System.Convert.ToSingle(strSize);
+                    float fFontSize = System.Convert.ToSingle(strSize, System.Globalization.CultureInfo.InvariantCulture);
                     addFontSize(strKey, fFontSize);
                     return fFontSize;
                 }

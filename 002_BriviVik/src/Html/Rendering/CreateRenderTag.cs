@@ -4,6 +4,7 @@ using System.IO;
 using BriviVik.Mgmt;
 using BriviVik.Mgmt.Books;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using BriviVik.Html.Core;
 
 namespace BriviVik.Html.Rendering
@@ -194,11 +195,15 @@ namespace BriviVik.Html.Rendering
             String html = ((HtmlTextNode)childnode).Text;
             if (!HtmlNode.IsOverlappedClosingElement(html))
             {
-              // Line breaks are stripped and the ends trimmed. "\n  Hello \n" becomes "Hello", and
-              // text that is only whitespace is dropped.
-              html = html.Replace("\r", "").Replace("\n", "");
-              html = html.TrimStart(' ');
-              html = html.Trim();
+              // Line breaks and runs of spaces and tabs collapse to one space, and leading space is
+              // trimmed at the start of a paragraph and after a line break. Text that is only
+              // whitespace is dropped.
+              html = html.Replace("\r", "").Replace("\n", " ");
+              html = Regex.Replace(html, @"[ \t\f]+", " ");
+              ParaElement selPara = SpineToc.getSelectedPara();
+              if (selPara == null || selPara.getDataSize() == 0 || selPara.getData(selPara.getDataSize() - 1).Type == RenderHTMLNodeType.D_NL)
+                html = html.TrimStart(' ');
+              html = html.Trim().Length > 0 ? html : "";
               if (html.Length > 0)
               {
                 // Text that appears outside any block element still needs a paragraph to live in,
@@ -1208,9 +1213,9 @@ namespace BriviVik.Html.Rendering
                 }
                 this.isFirstTxtDataEleInPara = false; //anchor가 붙어있으면 text폰트 정보를 읽지 않음, 해더도 그럼.
                 this.isStartTagAnchor = true;
-                // The target is taken from the "src" attribute, and an empty string is used when
+                // The target is taken from the "href" attribute, and an empty string is used when
                 // it is absent.
-                this.TagAnchorSrc = childnode.GetAttributeValue("src", "");
+                this.TagAnchorSrc = childnode.GetAttributeValue("href", "");
                 if (childnode.HasChildNodes)
                 {
                   // The anchor is registered only when the link has content. The returned position

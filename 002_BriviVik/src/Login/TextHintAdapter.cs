@@ -32,6 +32,7 @@ namespace BriviVik.Login
                 // The box was left empty, so the grey prompt is shown again.
                 if (txt.Text.Length == 0)
                 {
+                    IsHint = true;
                     txt.Text = prompt;
                     txt.ForeColor = Color.Gray;
                 }

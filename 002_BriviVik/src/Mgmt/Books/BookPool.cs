@@ -166,19 +166,20 @@ namespace BriviVik.Mgmt.Books
 			pageItemInfo = SelectedBkAutoPagingInfo_Ver[0];
 			// The first row has no leading comma. Each later row is prefixed with " , " so the
 			// result can follow "Values " as one multi-row insert.
-			strPagingInfo.Append("( '" + strBookKey + "', '" + strOwnerId + "', 0, 0, " + pageItemInfo.StartParaIdx + ", " + pageItemInfo.StartEleIdx + ", " + pageItemInfo.StartDataPos + ", "
-									 + pageItemInfo.EndParaIdx + ", " + pageItemInfo.EndEleIdx + ", " + pageItemInfo.EndDataPos + ")");
+			strPagingInfo.Append("( '" + strBookKey + "', '" + strOwnerId + "', 0, " + pageItemInfo.StartParaIdx + ", " + pageItemInfo.StartEleIdx + ", " + pageItemInfo.StartDataPos + ", "
+									 + pageItemInfo.EndParaIdx + ", " + pageItemInfo.EndEleIdx + ", " + pageItemInfo.EndDataPos + ", " + pageItemInfo.StartPosValue + ", " + pageItemInfo.EndPosValue + ")");
 			
 			int nPageItemCount = SelectedBkAutoPagingInfo_Ver.Count();
 			for (int i = 1; i < nPageItemCount; i++)
 			{
 				pageItemInfo = SelectedBkAutoPagingInfo_Ver[i];
 
-				// The third value is always 0 and the fourth is the list position, so page numbers
-				// in the stored rows run 0, 1, 2 … in list order.
-				strPagingInfo.Append(" , ( '" + strBookKey + "', '" + strOwnerId + "', 0, " + i + ", " + pageItemInfo.StartParaIdx 
+				// The third value is the list position, so page numbers in the stored rows run 0, 1,
+				// 2 … in list order.
+				strPagingInfo.Append(" , ( '" + strBookKey + "', '" + strOwnerId + "', " + i + ", " + pageItemInfo.StartParaIdx 
 															+ ", " + pageItemInfo.StartEleIdx + ", " + pageItemInfo.StartDataPos + ", " 
-															+ pageItemInfo.EndParaIdx + ", " + pageItemInfo.EndEleIdx + ", " + pageItemInfo.EndDataPos + ")");
+															+ pageItemInfo.EndParaIdx + ", " + pageItemInfo.EndEleIdx + ", " + pageItemInfo.EndDataPos
+															+ ", " + pageItemInfo.StartPosValue + ", " + pageItemInfo.EndPosValue + ")");
 			}
 
 			return strPagingInfo;
@@ -685,7 +686,7 @@ namespace BriviVik.Mgmt.Books
 				sqlCom.ExecuteNonQuery();
 
 				qry = "Insert Into tbl_Books_PagingInfo";
-				qry += " ( BookKey, OwnerId, Orientation, PageIndex, StartParaIndex, StartEleIndex, StartCharIndex, EndParaIndex , EndEleIndex,  EndCharIndex, StartPosValue, EndPosValue  )";
+				qry += " ( BookKey, OwnerId, PageIndex, StartParaIndex, StartEleIndex, StartCharIndex, EndParaIndex , EndEleIndex,  EndCharIndex, StartPosValue, EndPosValue  )";
 				qry += " Values ";
 				// The VALUES text comes from getPageItemInfo_Ver. An empty builder leaves "Values
 				// ;", which the insert cannot run.
@@ -1444,12 +1445,12 @@ namespace BriviVik.Mgmt.Books
 							parentBk = newBk;
 							parentBk.FileType = ConfigValue.gFileType;
 						}
-						else if (bundleAttr == EmBundleBookAttr.Single)
+						else if (bundleAttr == EmBundleBookAttr.Child)
 						{
 							if (parentBk != null)
 							{
-								// A Single book is attached only when its bundle key equals the
-								// most recent parent's key. Other Single books keep a null
+								// A Child book is attached only when its bundle key equals the
+								// most recent parent's key. Other Child books keep a null
 								// mParent.
 								if (parentBk.BookKey.Equals(strBundleKey))
 								{

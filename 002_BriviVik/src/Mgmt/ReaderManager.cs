@@ -878,10 +878,12 @@ namespace BriviVik.Mgmt
                 {
                     string sqlQuery = "UPDATE tbl_UserInfo SET ";
                     sqlQuery += " RecentUsedBookKey = @RecentUsedBookKey";
+                    sqlQuery += " Where OwnerId=@OwnerId";
 
                     command.CommandType = CommandType.Text;
                     command.CommandText = sqlQuery;
                     command.Parameters.AddWithValue("@RecentUsedBookKey", recentUsedBookKey);
+                    command.Parameters.AddWithValue("@OwnerId", userId ?? "");
                  
                     command.ExecuteNonQuery();
                 }

@@ -348,6 +348,7 @@ namespace BriviVik
             // This runs after the last form closes and removes the files written to the book-read
             // folder. The early returns above skip it.
             Utility.deleteFileAll(ConfigPath.AppBookReadPath + "\\");
+            GC.KeepAlive(mutex);
         }
 
         /// <summary>

@@ -52,9 +52,16 @@ namespace BriviVik.Protocol
 
             this.execute(strResult, ReaderManager.getInstance(), NetPath.BuyEbookList);
 
-            this.parseResponseData(strResult, bookKeyList);
+            if (this.parseResponseData(strResult, bookKeyList) != 0)
+                return false;
 
             return true;
+        }
+
+        private static string tokenString(JObject o, string name)
+        {
+            JToken t = o.SelectToken(name);
+            return t == null ? null : t.ToString();
         }
 
         public override void addBody(StringBuilder postParams, ReaderManager mgr)
@@ -100,7 +107,15 @@ namespace BriviVik.Protocol
             if (sbResult.Length == 0)
                 return 100;
 
-            JObject obj = JObject.Parse(sbResult.ToString());
+            JObject obj;
+            try
+            {
+                obj = JObject.Parse(sbResult.ToString());
+            }
+            catch (Exception)
+            {
+                return 100;
+            }
 
             try
             {
@@ -137,27 +152,30 @@ namespace BriviVik.Protocol
             {
             }
 
+            if (obj["books"] == null)
+                return 100;
+
             JArray arr = JArray.Parse(obj["books"].ToString());
 
             foreach (JObject arrObj in arr)
             {
                 if (arrObj != null)
                 {
-                    string strImageUrl = ((JValue)arrObj.SelectToken("imageUrl")).ToString();
-                    string strBookKey = ((JValue)arrObj.SelectToken("bookNo")).ToString();
-                    string strBookName = ((JValue)arrObj.SelectToken("bookName")).ToString();
+                    string strImageUrl = tokenString(arrObj, "imageUrl");
+                    string strBookKey = tokenString(arrObj, "bookNo");
+                    string strBookName = tokenString(arrObj, "bookName") ?? "";
                     strBookName = Utility.extractPlainTextFromHtmltag(strBookName);
                     if (strBookName.IndexOf("&") >= 0)
                         strBookName = HtmlEntity.DeEntitize(strBookName);
-                    string strBookWriter = ((JValue)arrObj.SelectToken("bookWriter")).ToString();
-                    string strPublishCompany = ((JValue)arrObj.SelectToken("publishCompany")).ToString();
-                    string strBookCode = ((JValue)arrObj.SelectToken("bookCode")).ToString();
-                    string strBookContent = ((JValue)arrObj.SelectToken("bookContent")).ToString();
-                    string strBookBuyDate = ((JValue)arrObj.SelectToken("buyDate")).ToString();
-                    string strIsRental = ((JValue)arrObj.SelectToken("isRental")).ToString();
-                    string strRentalEndDate = ((JValue)arrObj.SelectToken("rentalEndDate")).ToString();
-                    string strRentalEndDateKey = ((JValue)arrObj.SelectToken("keyValue")).ToString();
-                    string strIsExEbook = ((JValue)arrObj.SelectToken("isExEbook")).ToString();
+                    string strBookWriter = tokenString(arrObj, "bookWriter");
+                    string strPublishCompany = tokenString(arrObj, "publishCompany");
+                    string strBookCode = tokenString(arrObj, "bookCode");
+                    string strBookContent = tokenString(arrObj, "bookContent");
+                    string strBookBuyDate = tokenString(arrObj, "buyDate");
+                    string strIsRental = tokenString(arrObj, "isRental");
+                    string strRentalEndDate = tokenString(arrObj, "rentalEndDate");
+                    string strRentalEndDateKey = tokenString(arrObj, "keyValue");
+                    string strIsExEbook = tokenString(arrObj, "isExEbook");
 
                     Book book = new Book();
                     book.setOwnerId(this.Id);

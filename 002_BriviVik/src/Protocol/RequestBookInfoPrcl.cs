@@ -27,9 +27,7 @@ namespace BriviVik.Protocol
 
             this.execute(strResult, ReaderManager.getInstance(), NetPath.RequestOneBookInfo);
 
-            this.parseResponseData( strResult );
-
-            return true;
+            return this.parseResponseData( strResult ) == 0;
         }
 
         public override void addBody(StringBuilder postParams, ReaderManager mgr)

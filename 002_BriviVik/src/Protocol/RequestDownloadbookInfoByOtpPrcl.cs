@@ -86,7 +86,7 @@ namespace BriviVik.Protocol
                     string strIsRental = ((JValue)arrObj.SelectToken("isRental")).ToString();
                     string strRentalEndDate = ((JValue)arrObj.SelectToken("rentalEndDate")).ToString();
                     string strRentalEndDateKey = ((JValue)arrObj.SelectToken("keyValue")).ToString();
-                    string strIsExEbook = ((JValue)arrObj.SelectToken("isExEbook")).ToString();
+                    string strIsExEbook = (string)arrObj.SelectToken("isExEbook");
 
                     Book book = new Book();
                     book.setOwnerId(this.UserId);

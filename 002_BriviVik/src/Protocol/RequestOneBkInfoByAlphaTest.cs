@@ -59,22 +59,22 @@ namespace BriviVik.Protocol {
 				if (item == null)
 					continue;
 				
-				string _imageUrl = item.SelectToken("imageUrl").ToString();
-				string _bookNo = item.SelectToken("bookNo").ToString();
-				string _bookName = item.SelectToken("bookName").ToString();
+				string _imageUrl = item.SelectToken("imageUrl")?.ToString();
+				string _bookNo = item.SelectToken("bookNo")?.ToString();
+				string _bookName = item.SelectToken("bookName")?.ToString();
 				// Bold tags are stripped first so entity decoding only sees the plain title.
-				_bookName = _bookName.Replace("<b>", "").Replace("</b>", "");
-				if( _bookName.IndexOf("&") >= 0) {
+				_bookName = _bookName?.Replace("<b>", "").Replace("</b>", "");
+				if( _bookName != null && _bookName.IndexOf("&") >= 0) {
 					_bookName = BriviVik.Libs.HtmlEntity.DeEntitize(_bookName);
 				}
-				string _bookWriter = item.SelectToken("bookWriter").ToString();
-				string _publishCompany = item.SelectToken("publishCompany").ToString();
-				string _bookCode = item.SelectToken("bookCode").ToString();
-				string _buyDate = item.SelectToken("buyDate").ToString();
-				string _isRental = item.SelectToken("isRental").ToString();
-				string _rentalEndDate = item.SelectToken("rentalEndDate").ToString();
-				string _keyValue = item.SelectToken("keyValue").ToString();
-				string _exEbookFlag = item.SelectToken("isExEbook").ToString();
+				string _bookWriter = item.SelectToken("bookWriter")?.ToString();
+				string _publishCompany = item.SelectToken("publishCompany")?.ToString();
+				string _bookCode = item.SelectToken("bookCode")?.ToString();
+				string _buyDate = item.SelectToken("buyDate")?.ToString();
+				string _isRental = item.SelectToken("isRental")?.ToString();
+				string _rentalEndDate = item.SelectToken("rentalEndDate")?.ToString();
+				string _keyValue = item.SelectToken("keyValue")?.ToString();
+				string _exEbookFlag = item.SelectToken("isExEbook")?.ToString();
 
 				Book tmpBook = new Book();
 				tmpBook.setOwnerId(UserId);

@@ -265,8 +265,8 @@ namespace BriviVik.Shelf
 
             try
             {
-		        // Errors anywhere during extraction are caught below and not rethrown, so the
-		        // caller cannot tell a partial extraction from a full one.
+		        // An error anywhere during extraction closes the stream below and ends the
+		        // extraction without deleting the zip file; the caller is not told.
 		        zipStream = new ZipInputStream(File.OpenRead(zipPathAndFile));
 		        // The password is applied only when it is non-empty.
 		        if (!string.IsNullOrEmpty(password))
@@ -331,6 +331,7 @@ namespace BriviVik.Shelf
                             zipStream.Close();
                             if (outputStream != null)
                                 outputStream.Close();
+                            throw;
                         }
 		            }
 		        }
@@ -341,9 +342,10 @@ namespace BriviVik.Shelf
             {
                 if (zipStream != null)
                     zipStream.Close();
+                return;
             }
 
-            // This runs whether or not extraction raised an error, because errors are caught
+            // This runs only when extraction finished without an error, because errors return
             // above.
             if (deleteZipFile)
                 File.Delete(zipPathAndFile);
@@ -377,7 +379,7 @@ namespace BriviVik.Shelf
             VelbeNia.EPubFileLoader epubLoader = null;
 
             epubLoader = new EPubFileLoader();
-            epubLoader.loadEPub(strAbsoluteFilePath);
+            if (epubLoader.loadEPub(strAbsoluteFilePath) != 0) return null;
 
             //Metadata の読込
             bookInfo = new BookInfo();

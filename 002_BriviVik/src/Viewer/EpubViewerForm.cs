@@ -1376,8 +1376,12 @@ namespace BriviVik.Viewer
             /// 이용중인 홈페이지에서 페이지를 가져온다.
             /// 다른 단말로 DB에 업데이트 된 페이지 정보를 읽어들여 해당 페이지로 보여준다.
             this.CurPageOrderIdx = ParaManager.getInstance().getPageOrderIndex(this.OpenBk.m_nParaIndex, this.OpenBk.m_nEleIndex, this.OpenBk.m_nCharIndex);
-            // The first paging draws through drawViewer rather than movePage. The restored index
-            // is not snapped to an even left page, and the reading position is not saved again.
+            if (this.IsSinglePage == false && this.CurPageOrderIdx % 2 == 1)
+            {
+                this.CurPageOrderIdx -= 1;
+            }
+            // The first paging draws through drawViewer rather than movePage. In two-page mode the
+            // restored index is snapped to an even left page, and the reading position is not saved again.
             this.drawViewer(this.CurPageOrderIdx, this.PfBk);
             this.loadBookmarkInfo();
             this.drawBookmark();
@@ -2145,6 +2149,8 @@ namespace BriviVik.Viewer
 
         private void _onKeyDown(KeyEventArgs e)
         {
+            if (this.IsPaging == true)
+                return;
             // Space, Page Down (Keys.Next) and Right go forward; Page Up (Keys.Prior) and Left go
             // back. Search colouring is cleared on each of these keys.
             if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Next || e.KeyCode == Keys.Right)

@@ -494,12 +494,12 @@ namespace BriviVik.Viewer.Pref
 
         private void evContentMarginIncreaseBtn_MouseClick(object sender, MouseEventArgs e)
         {
-            // Margin is clamped to 0 to 11 in this handler.
+            // Margin is clamped to 0 to 5 in this handler.
             this.mPref.mContentMargin = this.mPref.mContentMargin + 1;
-            if (this.mPref.mContentMargin > 11)
+            if (this.mPref.mContentMargin > 5)
             {
                 this.mPref.mContentMargin =
-                    11;
+                    5;
             }
             
             this.selecteContentMargin(this.mPref, this.mPref.mContentMargin, true);

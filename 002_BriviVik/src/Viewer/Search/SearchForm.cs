@@ -187,6 +187,9 @@ namespace BriviVik.Viewer.Search {
         /// the previous one has completed.
         /// </summary>
         private void _searchWord_start_OnBook() {
+            if (this.worker.IsBusy) {
+                return;
+            }
             this.ListsItemPanel2.Controls.Clear();
             this.worker.RunWorkerAsync();
         }

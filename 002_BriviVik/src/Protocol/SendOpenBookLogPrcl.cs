@@ -34,9 +34,9 @@ namespace BriviVik.Protocol {
 		}
 		
 		int parseResponseData(StringBuilder sbResult) {
-			// An empty reply makes JObject.Parse throw here, outside the try.
-			JObject itemCurrPage = JObject.Parse(sbResult.ToString());
 			try {
+				// An empty or non-JSON reply makes JObject.Parse throw, and the log is not checked.
+				JObject itemCurrPage = JObject.Parse(sbResult.ToString());
 				string chkResult = (string) itemCurrPage["chkResult"];
 				if(chkResult != null) {
 					chkResult.Equals("Y");

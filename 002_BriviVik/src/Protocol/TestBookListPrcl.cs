@@ -39,9 +39,7 @@ namespace BriviVik.Protocol {
 			StringBuilder sbResult = new StringBuilder();
 			
 			execute(sbResult, ReaderManager.getInstance(), NetPath.BuyEbookAlphaTestList);
-			parseResponseData(sbResult, bookKeyList);
-
-			return true;
+			return parseResponseData(sbResult, bookKeyList) == 0;
 		}
 		
 		public override void addBody(StringBuilder postParams, ReaderManager mgr) {
@@ -66,7 +64,13 @@ namespace BriviVik.Protocol {
 			// 100 marks an empty reply; nothing in the pool or key list changes.
 			if (sbResult.Length == 0) return 100;
 			
-			JObject itemCurrPage = JObject.Parse(sbResult.ToString());
+			JObject itemCurrPage;
+			try {
+				itemCurrPage = JObject.Parse(sbResult.ToString());
+			}
+			catch (Exception) {
+				return 100;
+			}
 			try {
 				// The total goes to the search or purchased counter to match which list was
 				// requested; a missing or non-numeric value leaves the old total.
@@ -81,17 +85,18 @@ namespace BriviVik.Protocol {
 			}
 			catch (Exception e) {}
 
+			if (itemCurrPage["books"] == null) return 100;
 			JArray a = JArray.Parse(itemCurrPage["books"].ToString());
 			foreach (JObject item in a) {
 				if (item == null)
 					continue;
 				
-				string _imageURL = item.SelectToken("imageURL").ToString();
-				string _bookName = item.SelectToken("bookName").ToString();
-				string _bookWriter = item.SelectToken("bookWriter").ToString();
-				string _publishCompany = item.SelectToken("publishCompany").ToString();
-				string _bookCode = item.SelectToken("bookCode").ToString();
-				string _keyValue = item.SelectToken("keyValue").ToString();
+				string _imageURL = item.SelectToken("imageURL")?.ToString();
+				string _bookName = item.SelectToken("bookName")?.ToString();
+				string _bookWriter = item.SelectToken("bookWriter")?.ToString();
+				string _publishCompany = item.SelectToken("publishCompany")?.ToString();
+				string _bookCode = item.SelectToken("bookCode")?.ToString();
+				string _keyValue = item.SelectToken("keyValue")?.ToString();
 				
 				Book tmpBook = new Book();
 				tmpBook.setOwnerId(Id);

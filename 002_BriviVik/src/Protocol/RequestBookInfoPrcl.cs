@@ -51,7 +51,15 @@ namespace BriviVik.Protocol
             if (sbResult.Length == 0)
                 return 100;
 
-            JObject obj = JObject.Parse(sbResult.ToString());
+            JObject obj;
+            try
+            {
+                obj = JObject.Parse(sbResult.ToString());
+            }
+            catch (Exception)
+            {
+                return 100;
+            }
 
             try
             {
@@ -65,28 +73,31 @@ namespace BriviVik.Protocol
             {
             }
 
+            if (obj["book"] == null)
+                return 100;
+
             JArray arr = JArray.Parse( obj["book"].ToString() );
 
             foreach (JObject arrObj in arr)
             {
                 if (arrObj != null)
                 {
-                    string strImageUrl = ((JValue)arrObj.SelectToken("imageUrl")).ToString();
-                    string strBookKey = ((JValue)arrObj.SelectToken("bookNo")).ToString();
-                    string strBookName = ((JValue)arrObj.SelectToken("bookName")).ToString();
-                    string strBookWriter = ((JValue)arrObj.SelectToken("bookWriter")).ToString();
-                    string strPublishCompany = ((JValue)arrObj.SelectToken("publishCompany")).ToString();
-                    string strBookCode = ((JValue)arrObj.SelectToken("bookCode")).ToString();
-                    string strBookContent = ((JValue)arrObj.SelectToken("bookContent")).ToString();
+                    string strImageUrl = arrObj.SelectToken("imageUrl")?.ToString();
+                    string strBookKey = arrObj.SelectToken("bookNo")?.ToString();
+                    string strBookName = arrObj.SelectToken("bookName")?.ToString();
+                    string strBookWriter = arrObj.SelectToken("bookWriter")?.ToString();
+                    string strPublishCompany = arrObj.SelectToken("publishCompany")?.ToString();
+                    string strBookCode = arrObj.SelectToken("bookCode")?.ToString();
+                    string strBookContent = arrObj.SelectToken("bookContent")?.ToString();
 
                     if( strBookContent != null )
                     {
                         strBookContent = Calrorex.urlDecode(strBookContent);
                     }
-                    string strBookBuyDate = ((JValue)arrObj.SelectToken("buyDate")).ToString();
-                    string strIsRental = ((JValue)arrObj.SelectToken("isRental")).ToString();
-                    string strRentalEndDate = ((JValue)arrObj.SelectToken("rentalEndDate")).ToString();
-                    string strRentalEndDateKey = ((JValue)arrObj.SelectToken("keyValue")).ToString();
+                    string strBookBuyDate = arrObj.SelectToken("buyDate")?.ToString();
+                    string strIsRental = arrObj.SelectToken("isRental")?.ToString();
+                    string strRentalEndDate = arrObj.SelectToken("rentalEndDate")?.ToString();
+                    string strRentalEndDateKey = arrObj.SelectToken("keyValue")?.ToString();
 
                     if( strImageUrl != null )
                     {

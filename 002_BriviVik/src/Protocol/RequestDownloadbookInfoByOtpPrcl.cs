@@ -56,7 +56,15 @@ namespace BriviVik.Protocol
             if (sbResult.Length == 0)
                 return null;
 
-            JObject obj = JObject.Parse(sbResult.ToString());
+            JObject obj;
+            try
+            {
+                obj = JObject.Parse(sbResult.ToString());
+            }
+            catch (Exception)
+            {
+                return null;
+            }
 
             try
             {
@@ -67,25 +75,28 @@ namespace BriviVik.Protocol
             }
 
 
+            if (obj["book"] == null)
+                return null;
+
             JArray arr = JArray.Parse(obj["book"].ToString());
 
             foreach (JObject arrObj in arr)
             {
                 if (arrObj != null)
                 {
-                    string strImageUrl = ((JValue)arrObj.SelectToken("imageUrl")).ToString();
-                    string strBookKey = ((JValue)arrObj.SelectToken("bookNo")).ToString();
-                    string strBookName = ((JValue)arrObj.SelectToken("bookName")).ToString();
-                    strBookName = strBookName.Replace("<b>", "").Replace("</b>", "");
-                    if (strBookName.IndexOf("&") >= 0)
+                    string strImageUrl = arrObj.SelectToken("imageUrl")?.ToString();
+                    string strBookKey = arrObj.SelectToken("bookNo")?.ToString();
+                    string strBookName = arrObj.SelectToken("bookName")?.ToString();
+                    strBookName = strBookName?.Replace("<b>", "").Replace("</b>", "");
+                    if (strBookName != null && strBookName.IndexOf("&") >= 0)
                         strBookName = HtmlEntity.DeEntitize(strBookName);                    
-                    string strBookWriter = ((JValue)arrObj.SelectToken("bookWriter")).ToString();
-                    string strPublishCompany = ((JValue)arrObj.SelectToken("publishCompany")).ToString();
-                    string strBookCode = ((JValue)arrObj.SelectToken("bookCode")).ToString();
-                    string strBookBuyDate = ((JValue)arrObj.SelectToken("buyDate")).ToString();
-                    string strIsRental = ((JValue)arrObj.SelectToken("isRental")).ToString();
-                    string strRentalEndDate = ((JValue)arrObj.SelectToken("rentalEndDate")).ToString();
-                    string strRentalEndDateKey = ((JValue)arrObj.SelectToken("keyValue")).ToString();
+                    string strBookWriter = arrObj.SelectToken("bookWriter")?.ToString();
+                    string strPublishCompany = arrObj.SelectToken("publishCompany")?.ToString();
+                    string strBookCode = arrObj.SelectToken("bookCode")?.ToString();
+                    string strBookBuyDate = arrObj.SelectToken("buyDate")?.ToString();
+                    string strIsRental = arrObj.SelectToken("isRental")?.ToString();
+                    string strRentalEndDate = arrObj.SelectToken("rentalEndDate")?.ToString();
+                    string strRentalEndDateKey = arrObj.SelectToken("keyValue")?.ToString();
                     string strIsExEbook = (string)arrObj.SelectToken("isExEbook");
 
                     Book book = new Book();

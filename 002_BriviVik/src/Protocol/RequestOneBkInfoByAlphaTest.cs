@@ -22,7 +22,8 @@ namespace BriviVik.Protocol {
 		}
 
 		/// <summary>
-		/// Returns null when the reply is empty or its "book" array has no object entries.
+		/// Returns null when the reply is empty or not JSON, or its "book" array is missing or has no
+		/// object entries.
 		/// </summary>
 		public Book action() {
 			StringBuilder sbResult = new StringBuilder();
@@ -46,7 +47,13 @@ namespace BriviVik.Protocol {
 			if (sbResult.Length == 0)
 				return null;
 			
-			JObject itemCurrPage = JObject.Parse(sbResult.ToString());
+			JObject itemCurrPage;
+			try {
+				itemCurrPage = JObject.Parse(sbResult.ToString());
+			}
+			catch (Exception) {
+				return null;
+			}
 			try {
 				// Stays false unless "dataConfirm" is exactly "Y"; a missing field throws inside
 				// the try and leaves it false.
@@ -54,6 +61,8 @@ namespace BriviVik.Protocol {
 			}
 			catch (Exception e) {}
 			
+			if (itemCurrPage["book"] == null)
+				return null;
 			JArray a = JArray.Parse(itemCurrPage["book"].ToString());
 			foreach (JObject item in a) {
 				if (item == null)

@@ -49,6 +49,9 @@ namespace BriviVik.Tests
                 catch (SocketException) { Thread.Sleep(100); }
             }
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+            // Also when a test has read the default proxy before, which fixes it from the
+            // environment of that time.
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
 
             // The program's folders, database and fonts, under a home of their own.
             home = ProgramStart.Start(ConfigValue.UnknownOwnerId);

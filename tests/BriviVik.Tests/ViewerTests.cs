@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -22,6 +24,7 @@ namespace BriviVik.Tests
     /// <summary>
     /// The program's folders and database under a home of their own, in the test edition (no
     /// store), as Program starts it; and a three-chapter EPUB: two one-page chapters and a long one.
+    /// The second chapter's text runs on into a bold element, and the space before it stays.
     /// </summary>
     public class ViewerFixture : IDisposable
     {
@@ -63,7 +66,7 @@ namespace BriviVik.Tests
             EpubPath = Path.Combine(home, "test.epub");
             var sbLong = new StringBuilder();
             for (int i = 0; i < 150; i++) sbLong.Append("<p>긴 장의 문단은 여러 줄에 걸쳐 이어지며 페이지를 여러 장 채우도록 충분히 길게 적었습니다. 같은 문장을 한 번 더 적어 문단을 늘립니다.</p>");
-            string[] bodies = { "<p>" + Chapter1 + "</p><h1>제목</h1>", "<p class=\"red\">둘째 장입니다.</p>", "<h1>셋째 장</h1>" + sbLong };
+            string[] bodies = { "<p>" + Chapter1 + "</p><h1>제목</h1>", "<p class=\"red\">둘째 <b>장입니다.</b></p>", "<h1>셋째 장</h1>" + sbLong };
             TestEpub.Write(EpubPath, "시험 도서", "h1 { text-align: center; font-weight: bold; }\n.red { color: #ff0000; }\n", bodies);
         }
 
@@ -301,6 +304,64 @@ namespace BriviVik.Tests
             }
             finally
             {
+                viewer.Close();
+            }
+        }
+
+        [Fact]
+        public void TwoPageMode_ReopenedOnARightPage_ShowsItsSpreadAndTurnsBack()
+        {
+            var bk = new Book();
+            var viewer = fx.Open(bk, true);
+            raise(find<Control>(viewer, "SinglePageBtn"), "OnClick", EventArgs.Empty);
+            waitPaged(viewer);
+            var paraMgr = ParaManager.getInstance();
+            PageInfo right = paraMgr.getPageInfo(3);
+            int nPages = paraMgr.getRenderPageTotalSize();
+            viewer.Close();
+            // The position saved on a right page, as another device may save it.
+            bk.setRecentPageInfo(BookPool.getInstance(), right.StartParaIdx, right.StartEleIdx, right.StartDataPos, nPages, 3);
+
+            var bkAgain = new Book();
+            bkAgain.setBookKey(bk.getBookKey());
+            bkAgain.setOwnerId(bk.getOwnerId());
+            viewer = fx.Open(bkAgain, false);
+            try
+            {
+                Assert.Equal(2, curPage(viewer));
+                viewer.prevPage();
+                Assert.Equal(0, curPage(viewer));
+            }
+            finally
+            {
+                // The mode is kept for the books opened after this one: back to single pages.
+                raise(find<Control>(viewer, "SinglePageBtn"), "OnClick", EventArgs.Empty);
+                waitPaged(viewer);
+                viewer.Close();
+            }
+        }
+
+        [Fact]
+        public void FirstPageTurn_WithTheStoreOutOfReach_TurnsThePage()
+        {
+            var viewer = fx.Open(new Book(), true);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int closedPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            try
+            {
+                // The user edition tells the store of the first page turn; here nothing answers.
+                ConfigValue.setServiceAppType(EmServiceAppType.ByUser);
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + closedPort);
+                viewer.movePage(1);
+                Assert.Equal(1, curPage(viewer));
+            }
+            finally
+            {
+                ConfigValue.setServiceAppType(EmServiceAppType.ByTest);
+                WebRequest.DefaultWebProxy = proxy;
                 viewer.Close();
             }
         }

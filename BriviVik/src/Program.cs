@@ -215,10 +215,10 @@ namespace BriviVik
                     else if ((EmBookDownloadStatus.download_error == axBk.getBookDownloadStatus()) ||
                         (EmBookDownloadStatus.download_ready == axBk.getBookDownloadStatus()))
                     {
-                        // Status values below 299 mean the book's metadata is not registered yet.
-                        // It is registered and its thumbnail copied first. Otherwise only the
-                        // rights-object data is refreshed from the server and saved.
-                        if ((int)axBk.getBookStatus() < 299)
+                        // Status values below Book_Metadata_Reg_Done mean the book's metadata is
+                        // not registered yet. It is registered and its thumbnail copied first.
+                        // Otherwise only the rights-object data is refreshed from the server and saved.
+                        if ((int)axBk.getBookStatus() < (int)EmBookStatus.Book_Metadata_Reg_Done)
                         {
                             axBk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Ready);
                             ImportBook.regMetaBookItem(null, axBk, readerMgr.StorageType, Utility.getTimeByCurrent(), BookPool.getInstance(), readerMgr.getUserId());
@@ -292,7 +292,7 @@ namespace BriviVik
                     else if ((EmBookDownloadStatus.download_error == axBk.getBookDownloadStatus()) ||
                         (EmBookDownloadStatus.download_ready == axBk.getBookDownloadStatus()))
                     {
-                        if ((int)axBk.getBookStatus() < 299)
+                        if ((int)axBk.getBookStatus() < (int)EmBookStatus.Book_Metadata_Reg_Done)
                         {
                             axBk.setBookStatus(EmBookStatus.Book_Metadata_Reg_Ready);
                             ImportBook.regMetaBookItem(null, axBk, readerMgr.StorageType, Utility.getTimeByCurrent(), BookPool.getInstance(), readerMgr.getUserId());

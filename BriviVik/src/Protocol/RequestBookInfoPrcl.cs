@@ -63,7 +63,7 @@ namespace BriviVik.Protocol
 
             try
             {
-                string confirm = (string)obj.SelectToken("dataConfirm").ToString();
+                string confirm = obj.SelectToken("dataConfirm").ToString();
                 if( confirm != null )
                 {
                     bool bConf = confirm.Equals("Y");

@@ -58,12 +58,6 @@ namespace BriviVik.Protocol
             return true;
         }
 
-        private static string tokenString(JObject o, string name)
-        {
-            JToken t = o.SelectToken(name);
-            return t == null ? null : t.ToString();
-        }
-
         public override void addBody(StringBuilder postParams, ReaderManager mgr)
         {
 
@@ -161,21 +155,21 @@ namespace BriviVik.Protocol
             {
                 if (arrObj != null)
                 {
-                    string strImageUrl = tokenString(arrObj, "imageUrl");
-                    string strBookKey = tokenString(arrObj, "bookNo");
-                    string strBookName = tokenString(arrObj, "bookName") ?? "";
+                    string strImageUrl = arrObj.SelectToken("imageUrl")?.ToString();
+                    string strBookKey = arrObj.SelectToken("bookNo")?.ToString();
+                    string strBookName = arrObj.SelectToken("bookName")?.ToString() ?? "";
                     strBookName = Utility.extractPlainTextFromHtmltag(strBookName);
                     if (strBookName.IndexOf("&") >= 0)
                         strBookName = HtmlEntity.DeEntitize(strBookName);
-                    string strBookWriter = tokenString(arrObj, "bookWriter");
-                    string strPublishCompany = tokenString(arrObj, "publishCompany");
-                    string strBookCode = tokenString(arrObj, "bookCode");
-                    string strBookContent = tokenString(arrObj, "bookContent");
-                    string strBookBuyDate = tokenString(arrObj, "buyDate");
-                    string strIsRental = tokenString(arrObj, "isRental");
-                    string strRentalEndDate = tokenString(arrObj, "rentalEndDate");
-                    string strRentalEndDateKey = tokenString(arrObj, "keyValue");
-                    string strIsExEbook = tokenString(arrObj, "isExEbook");
+                    string strBookWriter = arrObj.SelectToken("bookWriter")?.ToString();
+                    string strPublishCompany = arrObj.SelectToken("publishCompany")?.ToString();
+                    string strBookCode = arrObj.SelectToken("bookCode")?.ToString();
+                    string strBookContent = arrObj.SelectToken("bookContent")?.ToString();
+                    string strBookBuyDate = arrObj.SelectToken("buyDate")?.ToString();
+                    string strIsRental = arrObj.SelectToken("isRental")?.ToString();
+                    string strRentalEndDate = arrObj.SelectToken("rentalEndDate")?.ToString();
+                    string strRentalEndDateKey = arrObj.SelectToken("keyValue")?.ToString();
+                    string strIsExEbook = arrObj.SelectToken("isExEbook")?.ToString();
 
                     Book book = new Book();
                     book.setOwnerId(this.Id);

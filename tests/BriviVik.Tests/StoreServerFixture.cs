@@ -38,10 +38,7 @@ namespace BriviVik.Tests
             File.WriteAllText(Path.Combine(data, "books.json"), books.ToString());
             File.AppendAllText(Path.Combine(data, "users.txt"), "lister\tlisterpw\tuser\nrenter\trenterpw\tuser\n");
 
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestUtil.FreePort();
             server = Run("serve", "--port", port.ToString());
             for (int i = 0; i < 100; i++)
             {

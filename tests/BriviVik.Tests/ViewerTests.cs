@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -346,10 +345,7 @@ namespace BriviVik.Tests
         {
             var viewer = fx.Open(new Book(), true);
             IWebProxy proxy = WebRequest.DefaultWebProxy;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int closedPort = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int closedPort = TestUtil.FreePort();
             try
             {
                 // The user edition tells the store of the first page turn; here nothing answers.

@@ -189,6 +189,7 @@ namespace VelbeNia
             }
 
             //ePub 폴더로 압축을 푼 경우이므로, FileIO를 통해서 읽기로 한다.
+            m_hEPubFile = new EPubFolderFileHandler(strFileLocation);
 
             if (m_Book == null)
             {

@@ -199,6 +199,19 @@ namespace BriviVik.Tests
         }
 
         [Fact]
+        public void ExtractedBook_LoadsFromItsFolder_AndReadsItsResources()
+        {
+            string dir = TestUtil.NewTempDir("extracted") + Path.DirectorySeparatorChar;
+            System.IO.Compression.ZipFile.ExtractToDirectory(fx.EpubPath, dir);
+            var loader = new VelbeNia.EPubFileLoader();
+            string message;
+            Assert.Equal(0, loader.loadEPubPath(dir, out message));
+            using (var reader = new StreamReader(loader.getResourceWithoutRoot("ch1.xhtml")))
+                Assert.Contains(ViewerFixture.Chapter1, reader.ReadToEnd());
+            Assert.True(loader.closeEPub());
+        }
+
+        [Fact]
         public void DevelopmentWindow_OpensTestEpubFromTheProgramFolderInTheViewer()
         {
             string exeDir = ConfigPath.m_defProcExePath;

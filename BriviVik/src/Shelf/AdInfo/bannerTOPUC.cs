@@ -78,15 +78,15 @@ namespace BriviVik.Shelf.AdInfo
         /// </summary>
         private void btTimer_Tick(object sender, EventArgs e)
         {
-            // The counter wraps before indexing, which keeps it below btLen. With btLen 3, ticks
-            // show 0, 1, 2, 0 and so on.
+            // The counter moves on and wraps before indexing, so it stays on the banner shown, which
+            // the buttons and a click read. With btLen 3, ticks show 1, 2, 0 and so on.
+            btLoopCnt++;
             if (btLoopCnt == btLen)
             {
                 btLoopCnt = 0;
             }
 
             btBannerImg.Image = RF.ByteArrayToImage(bannerList[btLoopCnt].banneImage);
-            btLoopCnt++;
         }
 
         /// <summary>

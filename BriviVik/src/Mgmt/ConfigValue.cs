@@ -125,11 +125,11 @@ namespace BriviVik.Mgmt
 
 
 
-        public static int BuyListType = gBuyListType_EBook;
-
         public static int gBuyListType_EBook = 1;
         public static int gBuyListType_Serial = 2;
         public static int gBuyListType_Webtoon = 3;
+
+        public static int BuyListType = gBuyListType_EBook;
 
         public static int gCallBuyListSizePerPage = 18;
         public static int gCallBuyListSize_EBook_NormalLayout = 21;

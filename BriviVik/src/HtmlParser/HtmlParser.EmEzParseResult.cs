@@ -1,8 +1,7 @@
 namespace BriviVik.HtmlParser
 {
     /// <summary>
-    /// TEXT and A both have the value 1, so a TEXT value cannot be told apart from A. Every later
-    /// tag is counted up from A, so ABBR is 2 and B is 7.
+    /// Every tag is counted up from TEXT, so A is 2, ABBR is 3 and B is 8.
     /// </summary>
     public enum EmEzHtmlType
     {
@@ -12,7 +11,7 @@ namespace BriviVik.HtmlParser
         /// </summary>
         COMMENT = 0,
         TEXT = 1,
-        A = 1,
+        A,
         ABBR,
         ACRONYM,
         ADDRESS,

@@ -21,12 +21,12 @@ namespace VelbeNia
 
         /// <summary>
         /// Paths use "/" as in the package and are turned into "\\" under the folder, as
-        /// loadEPubPath does. Returns null for an empty path or a missing file.
+        /// loadEPubPath does. Returns null for a missing file (an empty path names the folder).
         /// </summary>
         public override Stream getInputStreamX(string strXPath)
         {
             string strFilePath = m_strFileLocation + strXPath.Replace("/", "\\");
-            if (strXPath.Equals("") || File.Exists(strFilePath) == false)
+            if (File.Exists(strFilePath) == false)
             {
                 return null;
             }
